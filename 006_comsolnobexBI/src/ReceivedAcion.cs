@@ -30,5 +30,17 @@ namespace com.solnobex.BI
         /// 删除答复单
         /// </summary>
         ReceivedDeleteReply = 6,
+        /// <summary>
+        /// 已连线,设定连线确认
+        /// </summary>
+        SerialNumberRequest = 7,
+        /// <summary>
+        /// 连线初始化
+        /// </summary>
+        InitSocket = 8,
+        /// <summary>
+        /// 成交回报
+        /// </summary>
+        TradeResult = 9,
     }
 }

@@ -769,7 +769,7 @@ namespace NorneTra
                         if (dr == null)
                         {
                             if (WebCode != "LIV")
-                                dr = SearchByNetWorkID(TradeDate + WebCode + NetWorkId);
+                                dr = SearchByNetWorkID(WebCode + NetWorkId);
                             else
                                 dr = SearchByOrderNo(ee.BROKERID + OrderNo);
                         }
@@ -777,7 +777,7 @@ namespace NorneTra
                     else//回報沒有SEQ，比對NETWORKID，ORDERNO
                     {
                         if (WebCode != "LIV")
-                            dr = SearchByNetWorkID(TradeDate + WebCode + NetWorkId);
+                            dr = SearchByNetWorkID(WebCode + NetWorkId);
                         else
                             dr = SearchByOrderNo(ee.BROKERID + OrderNo);
                     }

@@ -533,12 +533,12 @@ namespace NorneTra
                 if (_InternetMode)
                 {
                     int SignStatus, SignLength;
-                    byte[] SignString;
+                    String SignCert, SignString;
                     String ErrorStr;
-                    CASign(ID.Trim(), stringForConfirm, out SignStatus, out SignString, out SignLength, out ErrorStr);
+                    CASign(ID.Trim(), stringForConfirm, out SignStatus, out SignCert, out SignString, out ErrorStr);
                     if (SignStatus == 0)
                     {
-                        totalBytes = _ReplyIntegration.CombineCA(stringForConfirm, stringForConfirm, SignString, ID.Trim(), SignLength, netSeq);
+                        totalBytes = _ReplyIntegration.CombineCA(stringForConfirm, stringForConfirm, SignString, ID.Trim(), SignString.Length, netSeq);
                     }
                     else
                     {

@@ -5,10 +5,6 @@ using System.Collections.Generic;
 
 using com.solnobex.tool;
 using NorneTra.SOLNOBEXTrans;
-using com.solnobex.nets.client;
-using com.solnobex.nets.client.common;
-using com.solnobex.nets.client.file;
-using com.solnobex.nets.client.passport;
 using com.solnobex.BI;
 using com.solnobex.BI.Account;
 

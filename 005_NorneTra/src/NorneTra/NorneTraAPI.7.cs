@@ -458,12 +458,6 @@ namespace NorneTra
 
         #region 事件定义
 
-        /// <summary>
-        /// ComVisible(false) keeps the delegate type out of the COM type library while the event
-        /// stays usable from .NET.
-        /// </summary>
-        [ComVisible(false)]
-        public delegate void errorEventHandler(string errorType, string errorMsg);
 
         /// <summary>
         /// Subscriptions are forwarded to the backing delegate field, and no handler is added or
@@ -475,8 +469,6 @@ namespace NorneTra
             remove { b -= value; }
         }
         
-        [ComVisible(false)]
-        public delegate void loginStatusEventHandler(int state);
         /// <summary>
         /// 客户端登录状态事件
         /// </summary>
@@ -485,8 +477,6 @@ namespace NorneTra
             add { c += value; }
             remove { c -= value; }
         }
-        [ComVisible(false)]
-        public delegate void MarketInfoDataMatchEventHandler();
         /// <summary>
         /// 成交回报数据
         /// </summary>
@@ -495,8 +485,6 @@ namespace NorneTra
             add { f += value; }
             remove { f -= value; }
         }
-        [ComVisible(false)]
-        public delegate void MarketInfoDataEventHandler();
         /// <summary>
         /// 界面更新事件
         /// </summary>
@@ -505,8 +493,6 @@ namespace NorneTra
             add { g += value; }
             remove { g -= value; }
         }
-        [ComVisible(false)]
-        public delegate void futureDataEventHandler();
         /// <summary>
         /// 期货数据初始化事件
         /// </summary>
@@ -515,8 +501,6 @@ namespace NorneTra
             add { h += value; }
             remove { h -= value; }
         }
-        [ComVisible(false)]
-        public delegate void optionDataEventHandler();
         /// <summary>
         /// 期权数据初始化事件
         /// </summary>

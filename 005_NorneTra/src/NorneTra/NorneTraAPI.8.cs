@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Collections;
-using dsxUtil;
 using System.Runtime.InteropServices;
-using com.solnobex.NETsClient;
 using System.Net.NetworkInformation;    // for MAC Address
 using com.solnobex.BI.Account;
 
@@ -245,7 +243,9 @@ namespace NorneTra
             public string WEBCODE;
             public string ORDERKIND;
 
-            public event ReceiveMatchCallback _ReceiveMatch;
+            ReceiveMatchCallback t;
+            ReceiveOrderQtyCallback u;
+            public event ReceiveMatchCallback _ReceiveMatch { add { t += value; } remove { t -= value; } }
         }
 
         #region Event 事件
@@ -253,29 +253,29 @@ namespace NorneTra
         /// <summary>
         /// 	【委託下單回報】 透過 Thread 傳 UI
         /// </summary>
-        public event orderReplyDataEventHandler orderReplyData;
+        public event orderReplyDataEventHandler orderReplyData { add { k += value; } remove { k -= value; } }
         /// <summary>
         /// 【成交回報】 透過 Thread 傳 UI
         /// </summary>
-        public event matchReplyDataEventHandler matchReplyData;
+        public event matchReplyDataEventHandler matchReplyData { add { l += value; } remove { l -= value; } }
         /// <summary>
         /// 【委託下單回報】 查詢用 透過 return 方式傳出
         /// </summary>
-        public event orderReplyDataEventHandler QueryHOrderReply;
+        public event orderReplyDataEventHandler QueryHOrderReply { add { m += value; } remove { m -= value; } }
         /// <summary>
         /// 【成交回報】 查詢用 透過 return 方式傳出
         /// </summary>
-        public event matchReplyDataEventHandler QueryHMatchReply;
+        public event matchReplyDataEventHandler QueryHMatchReply { add { n += value; } remove { n -= value; } }
 
         /// <summary>
         /// 【買賣報價】 透過Thread 傳UI
         /// </summary>
-        public event BMarketInfoDataEventHandler BMarketInfoData;
+        public event BMarketInfoDataEventHandler BMarketInfoData { add { p += value; } remove { p -= value; } }
 
         /// <summary>
         /// 【匹配報價】 透過 Thread 傳 UI
         /// </summary>
-        public event BMarketInfoDataMatchEventHandler BMarketInfoDataMatch;
+        public event BMarketInfoDataMatchEventHandler BMarketInfoDataMatch { add { o += value; } remove { o -= value; } }
         #endregion
         #region "憑證私鑰檢查"
         /// <summary>

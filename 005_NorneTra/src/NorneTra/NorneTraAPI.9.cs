@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace NorneTra
 {
-    [ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
-    [ComSourceInterfacesAttribute(typeof(IDDSCLegalDdeClientEvents))]
 
     public partial class NorneTraAPI
     {

@@ -355,29 +355,29 @@ namespace NorneTra
         #region 事件通知 定義
         //宣告
         //通知error事件
-        private errorEventHandler _errorHandler;
+        private errorEventHandler b;
         //通知狀態變化事件
-        private loginStatusEventHandler _loginStatusHandler;
+        private loginStatusEventHandler c;
         //通知行情成交及五檔事件
-        private MarketInfoDataMatchEventHandler _marketInfoDataMatchHandler;
+        private MarketInfoDataMatchEventHandler f;
         //通知行情委買或委賣事件
-        private MarketInfoDataEventHandler _marketInfoDataHandler;
+        private MarketInfoDataEventHandler g;
         //通知期貨商品檔解碼事件
-        private futureDataEventHandler _futureDataHandler;
+        private futureDataEventHandler h;
         //通知選擇權商品檔解碼事件
-        private optionDataEventHandler _optionDataHandler;
+        private optionDataEventHandler j;
         //通知委託回報解碼事件
-        private orderReplyDataEventHandler _orderReplyDataHandler;
+        private orderReplyDataEventHandler k;
         //通知成交回報解碼事件
-        private matchReplyDataEventHandler _matchReplyDataHandler;
+        private matchReplyDataEventHandler l;
         //通知已委託，為受理或不受理事件
-        private orderReplyDataEventHandler _orderAcceptHandler;
+        private orderReplyDataEventHandler m;
         //通知成交回報解碼事件(專屬供給暫存回報運用)
-        private matchReplyDataEventHandler _matchReplyTempHandler;
+        private matchReplyDataEventHandler n;
         //!通知B五檔行情成交
-        BMarketInfoDataMatchEventHandler _bMarketInfoDataMatchHandler;
+        BMarketInfoDataMatchEventHandler o;
         //!通知B五檔行情買價、賣價
-        BMarketInfoDataEventHandler _bMarketInfoDataHandler;
+        BMarketInfoDataEventHandler p;
         //Dll
         [DllImport("c:\\VendorSystem\\Broker\\API(Legal)\\BrokerCGCAPIDll.dll", CharSet = CharSet.Ansi)]
         public static extern void QUERYCATYPE(string ID, string Page, out string Result);

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace com.solnobex.tool
+{
+    /// <summary>
+    /// Log管理: one FileWriter per key. Writing to a key that was never added, or that is
+    /// already closed, does nothing. Safe to call from any thread.
+    /// </summary>
+    public class LogManager
+    {
+        readonly Dictionary<string, FileWriter> _writers = new Dictionary<string, FileWriter>();
+
+        public void AddFileWriter(string key, FileWriter writer)
+        {
+            lock (_writers)
+                _writers[key] = writer;
+        }
+
+        public void WriteLog(string key, string text)
+        {
+            FileWriter writer;
+            lock (_writers)
+                if (!_writers.TryGetValue(key, out writer))
+                    return;
+            writer.WriteLine(text);
+        }
+
+        public void CloseWriteLog(string key)
+        {
+            lock (_writers)
+                _writers.Remove(key);
+        }
+    }
+}
