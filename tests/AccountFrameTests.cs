@@ -13,7 +13,7 @@ public class AccountFrameTests
     [Fact]
     public void PositionRequestIsAFramedFixedWidthBody()
     {
-        byte[] frame = Request.CombinePositionRequest("I", "F0001", "1234567", "G1", "demo01", "3");
+        byte[] frame = Request.CombinePositionRequest("I", "F0001", "1234567", "G1", "DEMO01", "3");
 
         int body = 8 + 1 + 7 + 7 + 3 + 6 + 3 + 6 + 1;
         Assert.Equal(50 + body + 1, frame.Length);
@@ -21,14 +21,14 @@ public class AccountFrameTests
         Assert.Equal(AccountSockClientParserFunction.SOLNOBEXSocketHead.position, frame[0]);
         Assert.Equal(0, frame[48]);
         Assert.Equal(body, frame[49]);
-        Assert.Equal("QRYSKEEPIF0001  1234567G1 demo01         3", Ascii(frame, 50, body));
+        Assert.Equal("QRYSKEEPIF0001  1234567G1 DEMO01         3", Ascii(frame, 50, body));
         Assert.Equal(0x0A, frame[frame.Length - 1]);
     }
 
     [Fact]
     public void EncodingKeepsTheHeaderAndRoundTripsTheBodyButNotTheTrailer()
     {
-        byte[] frame = Request.CombinePositionRequest("I", "F0001", "1234567", "G1", "demo01", "3");
+        byte[] frame = Request.CombinePositionRequest("I", "F0001", "1234567", "G1", "DEMO01", "3");
         byte[] encoded = AccountSockClientParserFunction.EncodeData(frame);
         byte[] decoded = AccountSockClientParserFunction.DecodeData(encoded);
 

@@ -4,6 +4,7 @@ namespace SolnobexApiDemo
     using System.IO;
     using System.Windows.Forms;
     using ObdeFen;
+    using ObdeFenAPI = NorneTra.NorneTraAPI;
 
     public partial class Form1 : Form
     {
