@@ -29,6 +29,7 @@ public class Session : IDisposable
     public const string WebService = "127.0.0.1:2678";
     public readonly NorneTraAPI Api = new NorneTraAPI();
     readonly List<string[]> _events = new List<string[]>();
+    readonly HashSet<string[]> _taken = new HashSet<string[]>();
 
     public Session()
     {
@@ -90,12 +91,18 @@ public class Session : IDisposable
         }
     }
 
-    /// <summary>Waits for the first event of that name whose arguments pass the test.</summary>
+    /// <summary>Waits for the first event of that name, not taken by an earlier call, whose arguments pass the test, and takes it.</summary>
     public string[] WaitForEvent(string name, Func<string[], bool> test)
     {
         string[] found = null;
-        WaitFor(() => (found = Events(name).FirstOrDefault(test)) != null, name);
-        return found;
+        WaitFor(() =>
+        {
+            lock (_events)
+                found = _events.FirstOrDefault(e => e[0] == name && !_taken.Contains(e) && test(e.Skip(1).ToArray()));
+            return found != null;
+        }, name);
+        _taken.Add(found);
+        return found.Skip(1).ToArray();
     }
 
     public void Dispose()
