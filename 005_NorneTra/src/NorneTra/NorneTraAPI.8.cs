@@ -286,6 +286,13 @@ namespace NorneTra
         {
             try
             {
+                int rtn;
+                string cert, signature, serialNumber;
+                CASign(_signid, "testEkeySign" + DateTime.Now.ToString("yyyyMMddHHmmss"), out rtn, out cert, out signature, out serialNumber);
+                if (rtn != 0)
+                {
+                    errorMessage("testEkeySign():" + GetErrorMsg(rtn));
+                }
             }
             catch (Exception eee)
             {
