@@ -2,8 +2,8 @@
 // layouts stand at the top of 006_comsolnobexBI/src/ReplyIntegration.cs: Connecting is answered
 // with Connected (time and trade date), then Alive every few seconds; each order frame gets a
 // reply, sent to every client whose customer keys hold the order's account. A new limit order
-// rests (0000); a new order at price 0 for a product of the data file fills at once at its last
-// price (0004, with the fill); a resting order can be changed (0006), reduced (0001) or
+// rests (0000); a new order at price 0 for a product of the data file fills at once at its
+// reference price (0004, with the fill); a resting order can be changed (0006), reduced (0001) or
 // cancelled (0002); a request for an order number it does not hold, or that no longer rests,
 // gets the error E0008.
 using System;
@@ -82,7 +82,7 @@ namespace Broker
                     Broker.Orders.Add(order);
                     DataRow product = Broker.Product(order.ProductId);
                     if (price == 0 && product != null)
-                        Fill(order, Broker.LastPrice(product));
+                        Fill(order, decimal.Parse(product["RefPrice"].ToString()));
                     else
                         Reply(order, order.Seq, "0000", "");
                     return;
