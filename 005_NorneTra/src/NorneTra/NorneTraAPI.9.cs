@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace NorneTra
 {
-
     public partial class NorneTraAPI
     {
         public partial class MatchUIObject
