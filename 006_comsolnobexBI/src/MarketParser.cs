@@ -22,7 +22,7 @@ namespace com.solnobex.BI
         public event parseMarketInfoDataEventHandler parseMarket;
 
         //!註冊項目: kind char + product id
-        readonly Dictionary<string, ProductKind> _items = new Dictionary<string, ProductKind>();
+        readonly Dictionary<string, KeyValuePair<RegitemKind, ProductKind>> _items = new Dictionary<string, KeyValuePair<RegitemKind, ProductKind>>();
         readonly Queue<string> _queue = new Queue<string>();
         readonly Thread _worker;
         bool _disposed;
@@ -56,7 +56,7 @@ namespace com.solnobex.BI
         public byte[] RegItem(RegitemKind kind, ProductKind productKind, string item)
         {
             lock (_items)
-                _items[KindChar(kind) + item] = productKind;
+                _items[KindChar(kind) + item] = new KeyValuePair<RegitemKind, ProductKind>(kind, productKind);
             return Request('R', kind, productKind, item);
         }
 
@@ -79,9 +79,7 @@ namespace com.solnobex.BI
             var all = new List<byte>();
             lock (_items)
                 foreach (var entry in _items)
-                    foreach (RegitemKind kind in Enum.GetValues(typeof(RegitemKind)))
-                        if (KindChar(kind) == entry.Key[0])
-                            all.AddRange(Request('R', kind, entry.Value, entry.Key.Substring(1)));
+                    all.AddRange(Request('R', entry.Value.Key, entry.Value.Value, entry.Key.Substring(1)));
             return all.Count > 0 ? all.ToArray() : null;
         }
 

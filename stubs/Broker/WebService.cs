@@ -57,7 +57,7 @@ namespace Broker
                 if (context.Request.HttpMethod == "GET")
                 {
                     text = "<?xml version=\"1.0\" encoding=\"utf-8\"?><discovery xmlns=\"http://schemas.xmlsoap.org/disco/\"><soap address=\""
-                        + SecurityElementEscape(context.Request.Url.GetLeftPart(UriPartial.Path))
+                        + System.Security.SecurityElement.Escape(context.Request.Url.GetLeftPart(UriPartial.Path))
                         + "\" xmlns:q1=\"http://tempuri.org/\" binding=\"q1:TradeLogicSoap\" xmlns=\"http://schemas.xmlsoap.org/disco/soap/\" /></discovery>";
                 }
                 else
@@ -79,11 +79,6 @@ namespace Broker
                 Console.Error.WriteLine("Broker web service: " + e);
             }
             response.Close();
-        }
-
-        static string SecurityElementEscape(string s)
-        {
-            return System.Security.SecurityElement.Escape(s);
         }
 
         static string Parameter(XmlElement call, string name)
