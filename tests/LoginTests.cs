@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [Collection("broker")]
@@ -50,5 +52,11 @@ public class LoginTests
         Assert.Equal("登出成功!", s.All("loginStatus").Last());
         s.Api.regItem("TXFL6");
         Assert.Equal("尚未登入!", s.All("Error").Last());
+
+        // The logs were closed by the logout; the next login writes its settings to the same order log again.
+        s.Api.login("DEMO02", "2222", Session.WebService);
+        s.Api.logout();
+        string logs = Path.Combine(Repo.Output, "c:", "VendorSystem", "Broker", "API(Legal)");
+        Assert.Contains(Directory.GetFiles(logs, "order_*.log"), f => Regex.Matches(File.ReadAllText(f), "InternetMode:").Count == 2);
     }
 }

@@ -5,6 +5,13 @@ using Xunit;
 [Collection("broker")]
 public class MarketAndAccountTests
 {
+    readonly Broker.Broker _broker;
+
+    public MarketAndAccountTests(BrokerFixture fixture)
+    {
+        _broker = fixture.Broker;
+    }
+
     static readonly string[] QuoteEvents = { "MarketInfoDataMatch", "MarketInfoData", "BMarketInfoDataMatch", "BMarketInfoData" };
 
     [Fact]
@@ -57,13 +64,23 @@ public class MarketAndAccountTests
 
             s.Api.ordersend("DEMO02", "MXFL6", "B", "0", "2", "I", "");
             s.Api.ordersend("DEMO02", "TXFA7", "S", "0", "3", "I", "");
+            s.Api.ordersend("DEMO02", "TXO17500L6", "B", "130", "1", "R", "");
             s.WaitFor(() => s.Events("matchReplyData").Count == 2, "two fills");
             WaitForPosition(s, "MXFL6", 2);
             WaitForPosition(s, "TXFA7", -3);
 
+            // Options take no market orders: the resting option order is filled in the broker's books.
+            s.WaitForEvent("orderReplyData", r => r[9] == "0000" && r[4] == "TXO17500L6");
+            lock (_broker.Sync)
+            {
+                Broker.Order option = _broker.Orders.Last(o => o.SubAct == "DEMO02" && o.ProductId == "TXO17500L6");
+                option.NoMatchQty = 0;
+                _broker.Fills.Add(new Broker.Fill { Order = option, Price = 120, Qty = 1, MatchSeq = "9999999999", Time = "090000000" });
+            }
             s.Api.RefreshPosition();
             WaitForPosition(s, "MXFL6", 2);
             WaitForPosition(s, "TXFA7", -3);
+            WaitForPosition(s, "TXO17500L6", 1);
         }
     }
 

@@ -26,7 +26,9 @@ namespace Broker
         /// <summary>Starts the web service on webPort (for 127.0.0.1 and each of hosts) and the servers on the ports of the data.</summary>
         public Broker(string dataFile, int webPort, params string[] hosts)
         {
-            Data.ReadXml(dataFile);
+            // The API finds an option by its strike as a number, as in the broker's own table.
+            Data.Tables.Add("option").Columns.Add("Strike_Price", typeof(decimal));
+            Data.ReadXml(dataFile, XmlReadMode.InferSchema);
             DataRow servers = Data.Tables["userInfo"].Rows[0];
             _parts.Add(new WebService(this, webPort, hosts));
             _parts.Add(new TradeServer(this, int.Parse(servers["TradeServerPort"].ToString())));

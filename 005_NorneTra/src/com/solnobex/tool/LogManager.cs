@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace com.solnobex.tool
 {
     /// <summary>
-    /// Log管理: one FileWriter per key. Writing to a key that was never added, or that is
-    /// already closed, does nothing. Safe to call from any thread.
+    /// Log管理: one FileWriter per key. Writing to a key that was never added does nothing.
+    /// Safe to call from any thread.
     /// </summary>
     public class LogManager
     {
@@ -25,10 +25,12 @@ namespace com.solnobex.tool
             writer.WriteLine(text);
         }
 
+        /// <summary>
+        /// Ends the log's use for now. A FileWriter holds no file open between lines, so the writer
+        /// stays under its key and the next write of the key appends to the same file again.
+        /// </summary>
         public void CloseWriteLog(string key)
         {
-            lock (_writers)
-                _writers.Remove(key);
         }
     }
 }
