@@ -82,7 +82,7 @@ namespace Broker
                 fields["COMTYPE1"] = future ? "1" : "2";
                 fields["COMNO1"] = p.Product["Class_Name"].ToString();
                 fields["COMYM1"] = p.Product["Settlement_month"].ToString();
-                fields["STKPRC1"] = future ? "0000000000000" : Digits(decimal.Parse(p.Product["Strike_Price"].ToString()), 13, 6);
+                fields["STKPRC1"] = future ? "0000000000000" : Digits((decimal)p.Product["Strike_Price"], 13, 6);
                 fields["CALLPUT1"] = future ? " " : p.Product["CP"].ToString();
                 fields["OTQTY1"] = Math.Abs(p.Qty).ToString("00000");
                 fields["TRDPRC1"] = Digits(p.Cost / Math.Abs(p.Qty), 13, 6);
