@@ -26,17 +26,17 @@ public class AccountFrameTests
     }
 
     [Fact]
-    public void EncodingKeepsTheHeaderAndRoundTripsTheBodyButNotTheTrailer()
+    public void EncodingKeepsTheHeaderAndRoundTripsTheWholeFrame()
     {
         byte[] frame = Request.CombinePositionRequest("I", "F0001", "1234567", "G1", "DEMO01", "3");
         byte[] encoded = AccountSockClientParserFunction.EncodeData(frame);
-        byte[] decoded = AccountSockClientParserFunction.DecodeData(encoded);
 
         Assert.Equal(Ascii(frame, 0, 50), Ascii(encoded, 0, 50));
         Assert.NotEqual(Ascii(frame, 50, 42), Ascii(encoded, 50, 42));
-        Assert.Equal(Ascii(frame, 0, frame.Length - 1), Ascii(decoded, 0, decoded.Length - 1));
-        // The body's first bit ('Q' is odd) ends in the top bit of the trailer.
-        Assert.Equal(0x8A, decoded[decoded.Length - 1]);
+        Assert.Equal(frame, AccountSockClientParserFunction.DecodeData(encoded));
+        // A body whose last byte has its top bit set keeps it too.
+        frame[frame.Length - 2] = 0xFF;
+        Assert.Equal(frame, AccountSockClientParserFunction.DecodeData(AccountSockClientParserFunction.EncodeData(frame)));
     }
 
     [Fact]

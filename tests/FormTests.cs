@@ -14,7 +14,7 @@ public class FormTests
     }
 
     [Fact]
-    public void SendingAnOrderWithoutQuantityAsksForIt()
+    public void OrderAndPositionButtonsAskForWhatIsMissing()
     {
         Exception failure = null;
         var ui = new Thread(() =>
@@ -30,6 +30,10 @@ public class FormTests
                     Control<Button>(form, "btnSendOrder").PerformClick();
                     Application.DoEvents();
                     Assert.Contains("輸入口數與價格", Control<ListBox>(form, "listBox1").Items.Cast<object>());
+                    // No product list has come yet.
+                    Control<Button>(form, "btnGetPosition").PerformClick();
+                    Application.DoEvents();
+                    Assert.Contains("要選商品", Control<ListBox>(form, "listBox1").Items.Cast<object>());
                 }
             }
             catch (Exception e)

@@ -32,7 +32,7 @@ public class MarketAndAccountTests
             s.Api.regItem("TXFA7");
             Assert.StartsWith("regItem():", s.All("Error").Last());
 
-            s.Api.unRegItem("TXFA7");
+            s.Api.unRegItem("txfa7");
             Assert.Null(s.Api.QueryRegItemList());
             Thread.Sleep(500);
             int seen = s.Events("MarketInfoData").Count;
@@ -60,6 +60,11 @@ public class MarketAndAccountTests
             Thread.Sleep(1100);
             Assert.Equal(0, s.Api.getPosition("DEMO02", "MXFL6"));
             Assert.Equal(0, s.Api.getPosition("DEMO02", "TXFA7"));
+            // DEMO02 may ask 3 times a second; the fourth ask is refused and says so.
+            s.Api.getPosition("DEMO02", "TXFA7");
+            Assert.DoesNotContain("超過委託次數!", s.All("Error"));
+            s.Api.getPosition("DEMO02", "TXFA7");
+            Assert.Contains("超過委託次數!", s.All("Error"));
             Thread.Sleep(1100);
 
             s.Api.ordersend("DEMO02", "MXFL6", "B", "0", "2", "I", "");

@@ -273,6 +273,7 @@ namespace  ObdeFen
                     // A null client means this was never enabled, so there is nothing to detach.
                     if (_AccountAPClient != null)
                     {
+                        _AccountAPClient.Close();
                         _AccountAPClient.Sended -= new TcpClient.SendedHandler(_AccountAPClient_Sended);
                         _AccountAPClient.Error -= new TcpClient.ErrorHandler(_AccountAPClient_Error);
                         _AccountAPClient.Disconnected -= new TcpClient.disconnectedHandler(_AccountAPClient_Disconnected);
@@ -652,7 +653,7 @@ namespace  ObdeFen
                         {
                             if (webCode != "LIV")
                             {
-                                dr = SearchByNetWorkID(tradeDate + webCode + netWorkId);
+                                dr = SearchByNetWorkID(tradeDate + webCode + source);
                             }
                             else
                             {
@@ -667,7 +668,7 @@ namespace  ObdeFen
                     {
                         if (webCode != "LIV")
                         {
-                            dr = SearchByNetWorkID(tradeDate + webCode + netWorkId);
+                            dr = SearchByNetWorkID(tradeDate + webCode + source);
                         }
                         else
                         {

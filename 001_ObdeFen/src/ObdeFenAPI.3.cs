@@ -125,7 +125,7 @@ namespace ObdeFen
         /// </summary>
         private void displayMatchToPosition(DataRow drData) 
         {            
-            string ProductId = drData["ProductId"].ToString();
+            string ProductId = drData["ProductId"].ToString().Trim();
             decimal MatchQty = decimal.Parse(drData["MatchQty"].ToString());
             decimal MatchPrice = decimal.Parse(drData["MatchPrice"].ToString());           
             string BS = drData["BS"].ToString();
@@ -158,8 +158,8 @@ namespace ObdeFen
                         if (PositionQty1 - MatchQty > 0) //買賣方向不一樣,庫存數量變小
                         {
                             dr["PositionQty"] = PositionQty = (PositionQty1 - MatchQty).ToString();
-                            //重算均價=原來的庫存數*均價 －此次成交價 *手數 /(原來的庫存數* -此次成交數)
-                            dr["PositionPrice"] = (PositionQty1 * PositionQty2 - MatchPrice * MatchQty) / (PositionQty1 - MatchQty);
+                            //部分平倉,剩餘庫存的均價不變
+                            dr["PositionPrice"] = PositionQty2;
                         }
                         else if (PositionQty1 - MatchQty == 0) //數量相等,洗掉此筆庫存
                         {

@@ -409,6 +409,7 @@ namespace ObdeFen
 
             try
             {
+                item = item.ToUpper();
                 byte[] ret = null;
                 item = item.Trim();
                 if (item.Length >= 10)
@@ -477,6 +478,7 @@ namespace ObdeFen
 
             if (!_watchCount.checkOrderCountBySecond())
             {
+                errorMessage("超過委託次數!");
                 return 0;
             }
             ProductId = ProductId.ToUpper();
@@ -541,6 +543,8 @@ namespace ObdeFen
                 return;
 
             if (!checkACTNO(ACTNO)) return;
+
+            if (!checkPrice(price) || !checkORDQTY(ORDQTY)) return;
 
             if (!_watchCount.checkOrderCountBySecond())
             {

@@ -318,9 +318,8 @@ namespace SolnobexApiDemo
             this.ButtomUI(listBox1);
 			MessageBox.Show(msg);
 
-			// Select the first product only when the list has more than one entry; with exactly
-			// one, nothing is selected here.
-			if( cbxProduct1.Items.Count > 1 )
+			// Select the first product whenever the list has an entry.
+			if( cbxProduct1.Items.Count > 0 )
 				cbxProduct1.SelectedIndex = 0 ;
         }
 
@@ -490,6 +489,13 @@ namespace SolnobexApiDemo
         private void btnGetPosition_Click(object sender, EventArgs e)
         {
             int psize;
+            // With no product in the list there is nothing to query.
+            if (cbxProduct1.Items.Count == 0)
+            {
+                UpdateUI("要選商品", listBox1);
+                ButtomUI(listBox1);
+                return;
+            }
             if (cbxProduct1.SelectedItem != null)
             {
                 // Query the selected product, or the first one in the list when nothing is

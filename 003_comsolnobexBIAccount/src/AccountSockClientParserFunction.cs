@@ -108,11 +108,10 @@ namespace com.solnobex.BI.Account
             // very last bit of the buffer. Any buffer of 400 bits or fewer throws
             // ArgumentOutOfRangeException here, because index 400 does not exist.
             bool first = bits[SOLNOBEXHeadSize * 8];
-            // The loop covers indices 401 to Count - 9, so it shifts bits 400 through Count - 10
-            // down by one. Bit Count - 9 keeps its old value. Bits Count - 8 through Count - 2
-            // (the last byte except its top bit) are not touched. For a 60-byte message (480
-            // bits), bits 400..470 receive bits 401..471, and bits 472..478 stay as they were.
-            for (int i = (1 + SOLNOBEXHeadSize * 8); i < bits.Count - 8; i++)
+            // The loop covers indices 401 to Count - 1, so it shifts bits 400 through Count - 2
+            // down by one, the last byte included. For a 60-byte message (480 bits), bits
+            // 400..478 receive bits 401..479.
+            for (int i = (1 + SOLNOBEXHeadSize * 8); i < bits.Count; i++)
             {
                 bits[i - 1] = bits[i];
             }
@@ -136,10 +135,10 @@ namespace com.solnobex.BI.Account
             // same reason as in BitArrayToShiftLeft.
             bool last = bits[bits.Count - 1];
             // The loop runs downward so that each bit is copied before it is overwritten. It
-            // starts at Count - 9, so the highest destination is Count - 8, and bits Count - 7
-            // through Count - 2 are not touched. For 480 bits, bits 401..472 receive the old bits
-            // 400..471.
-            for (int i = (bits.Count - 8 - 1); i >= (SOLNOBEXHeadSize * 8); i--)
+            // starts at Count - 2, so the highest destination is Count - 1, which undoes
+            // BitArrayToShiftLeft bit for bit. For 480 bits, bits 401..479 receive the old bits
+            // 400..478.
+            for (int i = (bits.Count - 2); i >= (SOLNOBEXHeadSize * 8); i--)
             {
                 bits[i + 1] = bits[i];
             }

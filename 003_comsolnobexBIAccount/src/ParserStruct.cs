@@ -16,10 +16,17 @@ namespace com.solnobex.BI.Account
             // the fixed-layout type; a null reference throws here.
             int rawsize = Marshal.SizeOf(obj);
             IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-            // Copy needs at least rawsize bytes in bytearray, or it throws an ArgumentException.
-            Marshal.Copy(bytearray, 0, buffer, rawsize);
-            obj = (T)Marshal.PtrToStructure(buffer, typeof(T));
-            Marshal.FreeHGlobal(buffer);
+            try
+            {
+                // Copy needs at least rawsize bytes in bytearray, or it throws an ArgumentException;
+                // the block is freed either way.
+                Marshal.Copy(bytearray, 0, buffer, rawsize);
+                obj = (T)Marshal.PtrToStructure(buffer, typeof(T));
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(buffer);
+            }
         }
 
         /// <summary>
@@ -32,10 +39,16 @@ namespace com.solnobex.BI.Account
         {
             int rawsize = Marshal.SizeOf(obj);
             IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-            // The bytes from index to index + rawsize must lie inside bytearray.
-            Marshal.Copy(bytearray, index, buffer, rawsize);
-            obj = (T)Marshal.PtrToStructure(buffer, typeof(T));
-            Marshal.FreeHGlobal(buffer);
+            try
+            {
+                // The bytes from index to index + rawsize must lie inside bytearray.
+                Marshal.Copy(bytearray, index, buffer, rawsize);
+                obj = (T)Marshal.PtrToStructure(buffer, typeof(T));
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(buffer);
+            }
         }
     }
 

@@ -49,15 +49,14 @@ namespace NorneTra {
                         string productKind = dr["productKind"].ToString();                                      //商品商別
                         string networkid = dr["netWorkId"].ToString();                                          //網路單位別
                         string webcode = dr["webcode"].ToString();                                              //WEBCODE
-                        // An empty open/offset flag becomes "2" for a price change, while cancel
-                        // and reduce send a blank. A value other than "0", "1" or empty stays a
-                        // single blank.
+                        // An empty open/offset flag is sent as a blank, as cancel and reduce do. A
+                        // value other than "0" or "1" also stays a single blank.
                         if (dr["OpenOffSetFlag"].ToString().Trim() == "0") //新倉
                             openOffSetFlag = "0";
                         else if (dr["OpenOffSetFlag"].ToString().Trim() == "1") //平倉
                             openOffSetFlag = "1";
                         else if (dr["OpenOffSetFlag"].ToString().Trim() == "") //若為空值則預設為非當沖
-                            openOffSetFlag = "2";
+                            openOffSetFlag = " ";
 
                         // Action code "M" marks a price change. Product kind "4" sends "/" in the
                         // slot where other kinds send "0".
@@ -573,6 +572,9 @@ namespace NorneTra {
                     _LM.CloseWriteLog("MarketAPClientLog");
                     _LM.CloseWriteLog("AccountAPClientLog");
                     _LM.CloseWriteLog("AccountAPClientReplyLog");
+
+                    // start makes a new flow-group timer at the next login.
+                    if (_CheckTime != null) _CheckTime.Dispose();
                 }
             } catch (Exception ex) {
                 errorMessage("stop():" + ex.Message + "/" + ex.Source + "/" + ex.StackTrace);

@@ -769,17 +769,17 @@ namespace NorneTra
                         if (dr == null)
                         {
                             if (WebCode != "LIV")
-                                dr = SearchByNetWorkID(WebCode + NetWorkId);
+                                dr = SearchByNetWorkID(WebCode + NetWorkCode);
                             else
-                                dr = SearchByOrderNo(ee.BROKERID + OrderNo);
+                                dr = SearchByOrderNo(FCMNO + OrderNo);
                         }
                     }
                     else//回報沒有SEQ，比對NETWORKID，ORDERNO
                     {
                         if (WebCode != "LIV")
-                            dr = SearchByNetWorkID(WebCode + NetWorkId);
+                            dr = SearchByNetWorkID(WebCode + NetWorkCode);
                         else
-                            dr = SearchByOrderNo(ee.BROKERID + OrderNo);
+                            dr = SearchByOrderNo(FCMNO + OrderNo);
                     }
                     #endregion
                     // An existing row is updated in place. The investor account, side, product,

@@ -594,7 +594,7 @@ namespace NorneTra
                     {
                         DataRow dr=null;
                         if(WEBCODE=="LIV") dr = SearchByOrderNo(FCMNO + ORDERNO);
-                        else dr =  SearchByNetWorkID(WEBCODE + NETWORKID);
+                        else dr =  SearchByNetWorkID(WEBCODE + NETWORKID.Trim());
                         if (dr != null)
                         {
                             if (EXECTYPE == "5") dr["orderStatus"] = "減量中";
@@ -620,6 +620,8 @@ namespace NorneTra
             catch (Exception ex)
             {
                 _LM.WriteLog("TradeStringHandleLog", "sendOrder:" + ex.Message + ex.StackTrace.ToString() + ex.Source.ToString());
+                errorMessage("sendOrder():" + ex.Message);
+                netSeq = "";
             }
             return netSeq;//回傳最新委託序號
         }

@@ -106,7 +106,7 @@ namespace NorneTra
         /// <param name="drData"></param>
         private void displayMatchToPosition(DataRow drData)
         {
-            string productID = drData["ProductId"].ToString();
+            string productID = drData["ProductId"].ToString().Trim();
             decimal Qty = decimal.Parse(drData["MatchQty"].ToString());
             decimal price = decimal.Parse(drData["MatchPrice"].ToString());
             string BS = drData["BS"].ToString();
@@ -116,9 +116,8 @@ namespace NorneTra
             lock (_PositionData)
             {
                 DataRow drFind = null;
-                // The lookup key is account + SUBACT + product id joined without a separator.
-                // Removal and insertion below use the trimmed product id while this lookup does
-                // not, so they match only when the id has no surrounding spaces.
+                // The lookup key is account + SUBACT + product id joined without a separator,
+                // with the product id trimmed as in the removal and insertion below.
                 _PositionKeyData.TryGetValue(investorAcno + SUBACT + productID, out drFind);
                 string qs = "";
                 decimal pr = 0;
@@ -139,10 +138,9 @@ namespace NorneTra
                         if (nowQty - Qty > 0)
                         {
                             drFind["PositionQty"] = TotalOTQTY = (nowQty - Qty).ToString();//減少口數
-                            // A partial close re-weights by taking out the closing fill at its own
-                            // price, so the remaining price moves. Example: 5 at 106 less 2 at 120
-                            // gives (530 - 240) / 3 = 96.67.
-                            drFind["PositionPrice"] = (nowQty * nowPrice - price * Qty) / (nowQty - Qty);
+                            // A partial close leaves the average price of the remaining lots as
+                            // it was. Example: 5 at 106 less 2 at 120 leaves 3 at 106.
+                            drFind["PositionPrice"] = nowPrice;
                         }
                         else if (nowQty - Qty == 0)//平倉
                         {
@@ -205,12 +203,12 @@ namespace NorneTra
                     if (BS == "S") { qs = "-"; } else { qs = ""; }
                     updUnLiquidationDetail(0, drData["matchseq"].ToString(), investorAcno, DateTime.Now.ToString("yyyyMMdd"), drData["matchTime"].ToString(), drData["orderNo"].ToString(), nowBS, drData["productId"].ToString(), price.ToString(), Qty.ToString(), drData["productKind"].ToString(), drData["multipleKind"].ToString());
                     // The average price is recomputed over all open lots of this side after the
-                    // new lot is added, not taken from the weighted PositionPrice. This divides by
-                    // sum(OTQTY), which is zero or DBNull if updUnLiquidationDetail added no lot
-                    // because the order number was empty.
-                    decimal matchTotalPrice =(decimal) _UnLiquidationDetail.Compute("sum(TatolMatchPrice)", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' ");
-                    decimal dQty =(decimal)_UnLiquidationDetail.Compute("sum(OTQTY) ", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' "); //未沖銷口數
-                    decimal finalPrice =matchTotalPrice / dQty;
+                    // new lot is added, not taken from the weighted PositionPrice. Fills with an
+                    // empty order number open no lot; with no open lot at all, the weighted
+                    // PositionPrice is used.
+                    object matchTotalPrice = _UnLiquidationDetail.Compute("sum(TatolMatchPrice)", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' ");
+                    object dQty = _UnLiquidationDetail.Compute("sum(OTQTY) ", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' "); //未沖銷口數
+                    decimal finalPrice = (dQty is decimal && (decimal)dQty != 0) ? (decimal)matchTotalPrice / (decimal)dQty : decimal.Parse(drs[0]["PositionPrice"].ToString());
                     updUnLiquidationMain(0, investorAcno, nowBS, drData["productId"].ToString(), drData["productKind"].ToString(), TotalOTQTY,finalPrice.ToString(), drData["multipleKind"].ToString());
                     upRealPart(investorAcno, drData["productId"].ToString(), drData["productKind"].ToString(), nowBS, nowBS, TotalOTQTY, TotalOTQTY, finalPrice.ToString(), pr, drData["multipleKind"].ToString());
                 }
@@ -222,9 +220,9 @@ namespace NorneTra
 
                         if (nowBS == "S") { qs = "-"; } else { qs = ""; }
                         pr = updUnLiquidationDetail(1, drData["matchseq"].ToString(), investorAcno, DateTime.Now.ToString("yyyyMMdd"), drData["matchTime"].ToString(), drData["orderNo"].ToString(), nowBS, drData["productId"].ToString(), price.ToString(), Qty.ToString(), drData["productKind"].ToString(), drData["multipleKind"].ToString());
-                        decimal matchTotalPrice = (decimal)_UnLiquidationDetail.Compute("sum(TatolMatchPrice)", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' ");
-                        decimal dQty = (decimal)_UnLiquidationDetail.Compute("sum(OTQTY) ", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' "); //未沖銷口數
-                        decimal finalPrice = matchTotalPrice / dQty;
+                        object matchTotalPrice = _UnLiquidationDetail.Compute("sum(TatolMatchPrice)", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' ");
+                        object dQty = _UnLiquidationDetail.Compute("sum(OTQTY) ", "investorAcno ='" + investorAcno + "'  and productId='" + productID + "' and bs='" + nowBS + "' "); //未沖銷口數
+                        decimal finalPrice = (dQty is decimal && (decimal)dQty != 0) ? (decimal)matchTotalPrice / (decimal)dQty : nowPrice;
                         updUnLiquidationMain(1, investorAcno, nowBS, drData["productId"].ToString(), drData["productKind"].ToString(), TotalOTQTY, finalPrice.ToString(), drData["multipleKind"].ToString());
                         upRealPart(investorAcno, drData["productId"].ToString(), drData["productKind"].ToString(), nowBS, nowBS, TotalOTQTY, TotalOTQTY, finalPrice.ToString(), pr, drData["multipleKind"].ToString());
                     }
@@ -262,9 +260,8 @@ namespace NorneTra
                             finalPrice = matchTotalPrice / dQty;
                         }
                         updUnLiquidationMain(3, investorAcno, BS, drData["productId"].ToString(), drData["productKind"].ToString(), TotalOTQTY, finalPrice.ToString(), drData["multipleKind"].ToString());
-                        // The new side is passed to updUnLiquidationMain, but upRealPart still
-                        // receives nowBS, the side from before the reversal.
-                        upRealPart(investorAcno, drData["productId"].ToString(), drData["productKind"].ToString(), nowBS, nowBS, TotalOTQTY, TotalOTQTY, finalPrice.ToString(), pr, drData["multipleKind"].ToString());
+                        // The new side is passed to updUnLiquidationMain and upRealPart alike.
+                        upRealPart(investorAcno, drData["productId"].ToString(), drData["productKind"].ToString(), BS, BS, TotalOTQTY, TotalOTQTY, finalPrice.ToString(), pr, drData["multipleKind"].ToString());
                     }
                 }
             }
@@ -524,8 +521,9 @@ namespace NorneTra
                         }
                         // A quantity still open after both passes is what exceeded the old
                         // position on a reversal (status 3); it becomes a new lot on the incoming
-                        // side at the fill price.
-                        if (cnti > 0)
+                        // side at the fill price. On a partial close (status 1) there is no such
+                        // excess, so nothing is opened.
+                        if (cnti > 0 && status == 3)
                         {  //拆單單給 
 
                             DataRow drNewRow = _UnLiquidationDetail.NewRow();

@@ -126,7 +126,7 @@ namespace NorneTra
                     // values.
                     realrow[0].EndEdit();
                     //判断是否有当前委托。如果没有委托，从行情列表中删除
-                    if (realrow[0]["OTQtyB"].ToString() == "0" && realrow[0]["OTQtyS"].ToString() == "0" && realrow[0]["NowOrderQtyB"].ToString() == "0"
+                    if (realrow[0]["OTQtyB"].ToString() == "0" && realrow[0]["OTQtyS"].ToString() == "0" && realrow[0]["NowOTQtyB"].ToString() == "0" && realrow[0]["NowOTQtyS"].ToString() == "0" && realrow[0]["NowOrderQtyB"].ToString() == "0"
                         && realrow[0]["NowOrderQtyS"].ToString() == "0" && realrow[0]["NowMatchQtyB"].ToString() == "0" && realrow[0]["NowMatchQtyS"].ToString() == "0" && realrow[0]["TodayEnd"].ToString() == "0")
                     {
                         // A row added since the last AcceptChanges is removed outright, and any
@@ -178,7 +178,7 @@ namespace NorneTra
                     realrow1["Currency"] = "TWD";
                     realrow1["multipleKind"] = multipleKind;
                     //判断是否有当前委托。如果没有委托，从行情列表中删除
-                    if (realrow1["OTQtyB"].ToString() == "0" && realrow1["OTQtyS"].ToString() == "0" && realrow1["NowOrderQtyB"].ToString() == "0"
+                    if (realrow1["OTQtyB"].ToString() == "0" && realrow1["OTQtyS"].ToString() == "0" && realrow1["NowOTQtyB"].ToString() == "0" && realrow1["NowOTQtyS"].ToString() == "0" && realrow1["NowOrderQtyB"].ToString() == "0"
                     && realrow1["NowOrderQtyS"].ToString() == "0" && realrow1["NowMatchQtyB"].ToString() == "0" && realrow1["NowMatchQtyS"].ToString() == "0" && realrow1["TodayEnd"].ToString() == "0")
                     {
                         // The row was never added to the table, so deleting it just discards it.

@@ -100,9 +100,10 @@ namespace NorneTra
             /// </summary>
             public void raiseReceiveMatch(MatchEventArgs e)
             {
-                if (t != null)
+                ReceiveMatchCallback handler = t;
+                if (handler != null)
                 {
-                    t(e);
+                    handler(e);
                 }
             }
             /// <summary>
@@ -110,9 +111,10 @@ namespace NorneTra
             /// </summary>
             public void raiseReceiveOrderQty(OrderQtyEventArgs ee)
             {
-                if (u != null)
+                ReceiveOrderQtyCallback handler = u;
+                if (handler != null)
                 {
-                    u(ee);
+                    handler(ee);
                 }
             }
         }

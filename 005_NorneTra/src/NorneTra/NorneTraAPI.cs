@@ -678,7 +678,11 @@ namespace NorneTra
         {
             if (!checkloginStatusFlag()) return 0;
             //每秒次監控查詢功能
-            if (!_watchCount.checkOrderCountBySecond()) return 0;
+            if (!_watchCount.checkOrderCountBySecond())
+            {
+                errorMessage("超過委託次數!");
+                return 0;
+            }
             ProductId = ProductId.ToUpper();
             ACTNO = ACTNO.ToUpper();
             DataRow[] drs;
@@ -740,6 +744,7 @@ namespace NorneTra
             if (!checkloginStatusFlag()) return;
             try
             {
+                item = item.ToUpper();
                 byte[] bs = null;
                 item = item.Trim();
                 if (item.Length >= 10)
@@ -851,6 +856,8 @@ namespace NorneTra
             if (!checkloginStatusFlag()) return;
             //较对是否回路成功
             if (!checkACTNO(ACTNO)) return;
+            //檢查委託價與委託量
+            if (!checkPrice(price) || !checkORDQTY(ORDQTY)) return;
             //每秒次監控下單功能
             if (!_watchCount.checkOrderCountBySecond())
             {
