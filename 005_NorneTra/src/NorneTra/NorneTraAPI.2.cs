@@ -82,8 +82,9 @@ namespace NorneTra {
             // _OrderReply is released.
             lock (_OrderReply) {
                 string query = "";
-                // An empty price drops the price filter, and an empty buy/sell side drops the side
-                // filter, so the cancel covers every matching row of the order.
+                // An empty buy/sell side drops the side filter, so the cancel covers every matching
+                // row of the order. checkCancelSend has refused an empty price already, so the
+                // price filter always applies.
                 if (price != "") {
                     query = "SUBACT ='" + ACTNO + "' and orderprice=" + price;
                 } else {
