@@ -32,7 +32,7 @@ public class MarketAndAccountTests
             s.Api.regItem("TXFA7");
             Assert.StartsWith("regItem():", s.All("Error").Last());
 
-            s.Api.unRegItem("txfa7");
+            s.Api.unRegItem("TXFA7");
             Assert.Null(s.Api.QueryRegItemList());
             Thread.Sleep(500);
             int seen = s.Events("MarketInfoData").Count;

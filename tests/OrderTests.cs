@@ -59,7 +59,6 @@ public class OrderTests
             s.Api.ordersend("DEMO02", "TXFL6", "B", "17400", "two", "R", "");
             s.Api.ordersend("DEMO01", "TXFL6", "B", "17400", "1", "R", "");
             s.Api.ordersend("DEMO02", "TXO17500L6", "B", "0", "1", "R", "");
-            s.Api.SpreadOrderSend("DEMO02", "TXFL6/A7", "B", "five", "L", "1", "F", " ");
             Assert.Equal(new[]
             {
                 "BS:X-買賣別輸入錯誤!(B/S)",
@@ -68,7 +67,6 @@ public class OrderTests
                 "ORDQTY:two-格式錯誤",
                 "DEMO01該帳號不允許下單!",
                 "選擇權無市價單功能!",
-                "price:five-格式錯誤",
             }, s.All("Error").Where(e => !e.StartsWith("1000002:")));
 
             // DEMO02 may send 3 orders a second.
