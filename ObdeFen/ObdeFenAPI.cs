@@ -551,31 +551,19 @@ namespace ObdeFen
                 errorMessage("超過委託次數!");
                 return;
             }
-            string openOffSetFlag2 = " ";
+            string orderOpenOffSetFlag = " ";
             _LM.WriteLog("order", "E" + ACTNO + ProductId + BS + price + ORDQTY + effType + OpenOffSetFlag);
-            decimal PRICE1;
-            string SessionID;
-            decimal PRICE;
-            int ORDQTY1;
-            string effType1;
-            string ML2;
-            PRICE1 = decimal.Parse(price);
+            decimal PRICE = decimal.Parse(price);
             if (OpenOffSetFlag.Trim() != "2")
-                openOffSetFlag2 = OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim();
-            else openOffSetFlag2 = OpenOffSetFlag;
-            SessionID = _Company;
-            PRICE = PRICE1;
-            ORDQTY1 = int.Parse(ORDQTY.PadLeft(4, '0'));
-            effType1 = "";
-            effType1 = effType;
-            ML2 = "";
+                orderOpenOffSetFlag = OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim();
+            else orderOpenOffSetFlag = OpenOffSetFlag;
+            int orderQty = int.Parse(ORDQTY.PadLeft(4, '0'));
+            string orderCondition = effType;
             if (ML == "M")
             {
-                effType1 = "I";
+                orderCondition = "I";
                 PRICE = 0;
             }
-
-            ML2 = ML;
 
             string _kind = checkProduct(ProductId, "1");
             if (price.Trim() == "0" && _kind == "2")
@@ -583,7 +571,6 @@ namespace ObdeFen
                 errorMessage("選擇權無市價單功能!");
                 return;
             }
-            string ACTNO1 = ACTNO;
             string _units = "";
             switch (_kind)
             {
@@ -600,8 +587,8 @@ namespace ObdeFen
 
             string CO_BrokerId = _FutureId + GetCompany(ACTNO);
 
-            sendOrder("", "", _kind, "0", CO_BrokerId, "", ACTNO1, "", ProductId, BS, ML2, PRICE, ORDQTY1, effType1,
-                      openOffSetFlag2, "", "", _units, GetID(ACTNO));
+            sendOrder("", "", _kind, "0", CO_BrokerId, "", ACTNO, "", ProductId, BS, ML, PRICE, orderQty, orderCondition,
+                      orderOpenOffSetFlag, "", "", _units, GetID(ACTNO));
 
         }
 
@@ -622,37 +609,24 @@ namespace ObdeFen
                 errorMessage("超過委託次數!");
                 return;
             }
-            string openOffSetFlag2 = " ";
+            string orderOpenOffSetFlag = " ";
             _LM.WriteLog("order", "E" + ACTNO + ProductId + BS + price + ORDQTY + effType + OpenOffSetFlag);
             if (OpenOffSetFlag.Trim() != "2")
-                openOffSetFlag2 = OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim();
-            else openOffSetFlag2 = OpenOffSetFlag;
-            decimal PRICE1;
-            string SessionID;
-            decimal PRICE;
-            string ACTNO1;
-            int ORDQTY1;
-            string effType1;
-            string ML2;
-
-            PRICE1 = decimal.Parse(price);
-            SessionID = ACTNO;
-            PRICE = PRICE1;
-            ACTNO1 = ACTNO;
-            ORDQTY1 = int.Parse(ORDQTY.PadLeft(4, '0'));
-            effType1 = "";
-            effType1 = effType;
-            ML2 = "";
-            if (PRICE1 == 0)
-                ML2 = "M";
+                orderOpenOffSetFlag = OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim();
+            else orderOpenOffSetFlag = OpenOffSetFlag;
+            decimal PRICE = decimal.Parse(price);
+            int orderQty = int.Parse(ORDQTY.PadLeft(4, '0'));
+            string orderType;
+            if (PRICE == 0)
+                orderType = "M";
             else
-                ML2 = "L";
+                orderType = "L";
 
-            if (PRICE1 == 0)
+            if (PRICE == 0)
             {
-                if (ML2 == "R")
+                if (orderType == "R")
                 {
-                    ML2 = "I";
+                    orderType = "I";
                 }
             }
 
@@ -664,8 +638,8 @@ namespace ObdeFen
                 }
 
             string CO_BrokerId = _FutureId + GetCompany(ACTNO);
-            sendOrder("", "", _kind, "0",CO_BrokerId, "", SessionID, "", ProductId, BS, ML2, PRICE, ORDQTY1, effType1,
-                      openOffSetFlag2, "", "", _kind=="4"?"/":"0", GetID(ACTNO));
+            sendOrder("", "", _kind, "0",CO_BrokerId, "", ACTNO, "", ProductId, BS, orderType, PRICE, orderQty, effType,
+                      orderOpenOffSetFlag, "", "", _kind=="4"?"/":"0", GetID(ACTNO));
 
         }
 
@@ -839,8 +813,8 @@ namespace ObdeFen
         private optionDataEventHandler _optionDataHandler;
         private orderReplyDataEventHandler _orderReplyDataHandler;
         private matchReplyDataEventHandler _matchReplyDataHandler;
-        private orderReplyDataEventHandler _orderReplyDataHandler2;
-        private matchReplyDataEventHandler _matchReplyDataHandler2;
+        private orderReplyDataEventHandler _queryHOrderReplyHandler;
+        private matchReplyDataEventHandler _queryHMatchReplyHandler;
         private BMarketInfoDataMatchEventHandler _bMarketInfoDataMatchHandler;
         private BMarketInfoDataEventHandler _bMarketInfoDataHandler;
         #endregion

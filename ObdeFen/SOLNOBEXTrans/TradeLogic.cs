@@ -15,42 +15,42 @@ namespace ObdeFen.SOLNOBEXTrans {
         /// </summary>
         public event WS_GetSerialZipOrderReplyDataCompletedEventHandler WS_GetSerialZipOrderReplyDataCompleted {
             add {
-                this.w += value;
+                this.WS_GetSerialZipOrderReplyDataCompletedHandler += value;
             }
             // Delegate -= removes the last matching occurrence only. Removing a handler that was
             // never added, or passing null, leaves the list unchanged and does not throw.
             remove {
-                this.w -= value;
+                this.WS_GetSerialZipOrderReplyDataCompletedHandler -= value;
             }
         }
         
         /// <summary>
-        /// Same forwarding rule as above. Handlers on x run in the order they were added.
+        /// Same forwarding rule as above. Handlers run in the order they were added.
         /// </summary>
         public event WS_getOrderReplyDataCompletedEventHandler WS_getOrderReplyDataCompleted {
             add {
-                this.x += value;
+                this.WS_getOrderReplyDataCompletedHandler += value;
             }
             remove {
-                this.x -= value;
+                this.WS_getOrderReplyDataCompletedHandler -= value;
             }
         }
         
         public event WS_GetSerialZipMatchReplyDataCompletedEventHandler WS_GetSerialZipMatchReplyDataCompleted {
             add {
-                this.y += value;
+                this.WS_GetSerialZipMatchReplyDataCompletedHandler += value;
             }
             remove {
-                this.y -= value;
+                this.WS_GetSerialZipMatchReplyDataCompletedHandler -= value;
             }
         }
         
         public event WS_getMatchReplyDataCompletedEventHandler WS_getMatchReplyDataCompleted {
             add {
-                this.z += value;
+                this.WS_getMatchReplyDataCompletedHandler += value;
             }
             remove {
-                this.z -= value;
+                this.WS_getMatchReplyDataCompletedHandler -= value;
             }
         }
         
@@ -60,104 +60,104 @@ namespace ObdeFen.SOLNOBEXTrans {
         /// </summary>
         public event WS_GetSerialZipMatchDetailReplyDataCompletedEventHandler WS_GetSerialZipMatchDetailReplyDataCompleted {
             add {
-                this.aa += value;
+                this.WS_GetSerialZipMatchDetailReplyDataCompletedHandler += value;
             }
             remove {
-                this.aa -= value;
+                this.WS_GetSerialZipMatchDetailReplyDataCompletedHandler -= value;
             }
         }
         
         public event WS_getMatchDetailReplyDataCompletedEventHandler WS_getMatchDetailReplyDataCompleted {
             add {
-                this.ab += value;
+                this.WS_getMatchDetailReplyDataCompletedHandler += value;
             }
             remove {
-                this.ab -= value;
+                this.WS_getMatchDetailReplyDataCompletedHandler -= value;
             }
         }
         
         public event WS_getCollection_ConfigsCompletedEventHandler WS_getCollection_ConfigsCompleted {
             add {
-                this.ac += value;
+                this.WS_getCollection_ConfigsCompletedHandler += value;
             }
             remove {
-                this.ac -= value;
+                this.WS_getCollection_ConfigsCompletedHandler -= value;
             }
         }
         
         public event WS_deleteCollectionSetCompletedEventHandler WS_deleteCollectionSetCompleted {
             add {
-                this.ad += value;
+                this.WS_deleteCollectionSetCompletedHandler += value;
             }
             remove {
-                this.ad -= value;
+                this.WS_deleteCollectionSetCompletedHandler -= value;
             }
         }
         
         public event WS_setCollectionSetCompletedEventHandler WS_setCollectionSetCompleted {
             add {
-                this.ae += value;
+                this.WS_setCollectionSetCompletedHandler += value;
             }
             remove {
-                this.ae -= value;
+                this.WS_setCollectionSetCompletedHandler -= value;
             }
         }
         
         /// <summary>
-        /// Close price and match price completions use separate fields (af, ag), so each needs its
-        /// own subscription.
+        /// Close price and match price completions use separate fields, so each needs its own
+        /// subscription.
         /// </summary>
         public event WS_ClosePriceCompletedEventHandler WS_ClosePriceCompleted {
             add {
-                this.af += value;
+                this.WS_ClosePriceCompletedHandler += value;
             }
             remove {
-                this.af -= value;
+                this.WS_ClosePriceCompletedHandler -= value;
             }
         }
         
         public event WS_MatchPriceCompletedEventHandler WS_MatchPriceCompleted {
             add {
-                this.ag += value;
+                this.WS_MatchPriceCompletedHandler += value;
             }
             remove {
-                this.ag -= value;
+                this.WS_MatchPriceCompletedHandler -= value;
             }
         }
         
         public event WS_setInfoTradeSetCompletedEventHandler WS_setInfoTradeSetCompleted {
             add {
-                this.ah += value;
+                this.WS_setInfoTradeSetCompletedHandler += value;
             }
             remove {
-                this.ah -= value;
+                this.WS_setInfoTradeSetCompletedHandler -= value;
             }
         }
         
         public event WS_getInfoTradeSetCompletedEventHandler WS_getInfoTradeSetCompleted {
             add {
-                this.ai += value;
+                this.WS_getInfoTradeSetCompletedHandler += value;
             }
             remove {
-                this.ai -= value;
+                this.WS_getInfoTradeSetCompletedHandler -= value;
             }
         }
         
         public event WS_getPositionCompletedEventHandler WS_getPositionCompleted {
             add {
-                this.aj += value;
+                this.WS_getPositionCompletedHandler += value;
             }
             remove {
-                this.aj -= value;
+                this.WS_getPositionCompletedHandler -= value;
             }
         }
         
         public event WS_getPositionDetailCompletedEventHandler WS_getPositionDetailCompleted {
             add {
-                this.ak += value;
+                this.WS_getPositionDetailCompletedHandler += value;
             }
             remove {
-                this.ak -= value;
+                this.WS_getPositionDetailCompletedHandler -= value;
             }
         }
         
@@ -167,108 +167,104 @@ namespace ObdeFen.SOLNOBEXTrans {
         /// </summary>
         public event WS_GetSerialZipSOLNOBEXPositionCompletedEventHandler WS_GetSerialZipSOLNOBEXPositionCompleted {
             add {
-                this.al += value;
+                this.WS_GetSerialZipSOLNOBEXPositionCompletedHandler += value;
             }
             remove {
-                this.al -= value;
+                this.WS_GetSerialZipSOLNOBEXPositionCompletedHandler -= value;
             }
         }
         
         public event WS_getSOLNOBEXPositionCompletedEventHandler WS_getSOLNOBEXPositionCompleted {
             add {
-                this.am += value;
+                this.WS_getSOLNOBEXPositionCompletedHandler += value;
             }
             remove {
-                this.am -= value;
+                this.WS_getSOLNOBEXPositionCompletedHandler -= value;
             }
         }
         
         public event WS_GetSerialZipSOLNOBEXPositionDetailCompletedEventHandler WS_GetSerialZipSOLNOBEXPositionDetailCompleted {
             add {
-                this.an += value;
+                this.WS_GetSerialZipSOLNOBEXPositionDetailCompletedHandler += value;
             }
             remove {
-                this.an -= value;
+                this.WS_GetSerialZipSOLNOBEXPositionDetailCompletedHandler -= value;
             }
         }
         
         public event WS_getSOLNOBEXPositionDetailCompletedEventHandler WS_getSOLNOBEXPositionDetailCompleted {
             add {
-                this.ao += value;
+                this.WS_getSOLNOBEXPositionDetailCompletedHandler += value;
             }
             remove {
-                this.ao -= value;
+                this.WS_getSOLNOBEXPositionDetailCompletedHandler -= value;
             }
         }
         
         public event WS_getEXECACCCompletedEventHandler WS_getEXECACCCompleted {
             add {
-                this.ap += value;
+                this.WS_getEXECACCCompletedHandler += value;
             }
             remove {
-                this.ap -= value;
+                this.WS_getEXECACCCompletedHandler -= value;
             }
         }
         
         public event WS_getChoseInfoDataCompletedEventHandler WS_getChoseInfoDataCompleted {
             add {
-                this.aq += value;
+                this.WS_getChoseInfoDataCompletedHandler += value;
             }
             remove {
-                this.aq -= value;
+                this.WS_getChoseInfoDataCompletedHandler -= value;
             }
         }
         
         public event WS_getProductSetCompletedEventHandler WS_getProductSetCompleted {
             add {
-                this.ar += value;
+                this.WS_getProductSetCompletedHandler += value;
             }
             remove {
-                this.ar -= value;
+                this.WS_getProductSetCompletedHandler -= value;
             }
         }
         
-        /// <summary>
-        /// WS_setProductSetCompleted forwards to field at, not to the next letter after ar. Keep
-        /// that field name when changing this accessor.
-        /// </summary>
         public event WS_setProductSetCompletedEventHandler WS_setProductSetCompleted {
             add {
-                this.at += value;
+                this.WS_setProductSetCompletedHandler += value;
             }
             remove {
-                this.at -= value;
+                this.WS_setProductSetCompletedHandler -= value;
             }
         }
         
         public event WS_getWebservicesCompletedEventHandler WS_getWebservicesCompleted {
             add {
-                this.au += value;
+                this.WS_getWebservicesCompletedHandler += value;
             }
             remove {
-                this.au -= value;
+                this.WS_getWebservicesCompletedHandler -= value;
             }
         }
         
         public event WS_getPeriodCompletedEventHandler WS_getPeriodCompleted {
             add {
-                this.av += value;
+                this.WS_getPeriodCompletedHandler += value;
             }
             remove {
-                this.av -= value;
+                this.WS_getPeriodCompletedHandler -= value;
             }
         }
 
         /// <summary>
-        /// The Speedy variant has its own field aw. Handlers on
-        /// WS_GetSerialZipOrderReplyDataCompleted are not invoked for it.
+        /// The Speedy variant has its own field. Handlers on WS_GetSerialZipOrderReplyDataCompleted
+        /// are not invoked for it.
         /// </summary>
         public event WS_GetSerialZipOrderReplyDataSpeedyCompletedEventHandler WS_GetSerialZipOrderReplyDataSpeedyCompleted {
             add {
-                this.aw += value;
+                this.WS_GetSerialZipOrderReplyDataSpeedyCompletedHandler += value;
             }
             remove {
-                this.aw -= value;
+                this.WS_GetSerialZipOrderReplyDataSpeedyCompletedHandler -= value;
             }
         }
     }

@@ -197,18 +197,18 @@ namespace  ObdeFen
                 string seq = SockClientParserFunction.getSOLNOBEXRawDataNewSeq(reBuffer);
 
                 string DTime = "";
-                // For reply types 0x13 and 0x02 the payload after the 50-byte header (minus the
+                // For Alive and Connected frames the payload after the 50-byte header (minus the
                 // trailing byte) holds a yyyyMMddHHmmssfff timestamp, and this refreshes _Now from
                 // it.
                 switch (reBuffer[0])
                 {
-                    case 0x13:
+                    case SockClientParserFunction.SOLNOBEXSocketHead.Alive:
                         DTime = Encoding.Default.GetString(reBuffer, 50, reBuffer.Length - 51);
                         _Now = TransferString2Datetime(DTime);
                         break;
-                    case 0x02:
+                    case SockClientParserFunction.SOLNOBEXSocketHead.Connected:
                         DTime = Encoding.Default.GetString(reBuffer, 50, reBuffer.Length - 51);
-                        // For type 0x02 the 17-character timestamp is followed by an 8-character
+                        // For Connected the 17-character timestamp is followed by an 8-character
                         // trade date. That date feeds later network-id keys, so a short payload
                         // throws and leaves Tradedate unchanged.
                         _Now = TransferString2Datetime(DTime.Substring(0, 17));
@@ -314,10 +314,10 @@ namespace  ObdeFen
             // socket client.
             switch (buffer[0])
             {
-                case (byte)'Z':
+                case SockClientParserFunction.SOLNOBEXSocketHead.account:
                     buffer = Account.Response.parseReplyData(buffer);
                     break;
-                case (byte)'P':
+                case SockClientParserFunction.SOLNOBEXSocketHead.position:
                     buffer = Account.Response.parseReplyData(buffer);
                     parseAccountPositionResponse(buffer);
                     break;
@@ -429,92 +429,92 @@ namespace  ObdeFen
                 if (strData.Substring(0, 1) == "2" || strData.Substring(0, 1) == "5")
                 {
                     // The first two characters are the record type and subtype. The rest is
-                    // '@'-separated, and tmpparts[0] is the future id. A string shorter than two
+                    // '@'-separated, and fields[0] is the product id. A string shorter than two
                     // characters throws and ends up in the outer catch.
-                    string[] tmpparts = strData.Substring(2, strData.Length - 2).Split('@');
-                    string futureid = tmpparts[0].TrimEnd();
-                    string productid = "";
-                    string strMatchMatrix01 = "";
-                    string strMatchMatrix02 = "";
-                    string strMatchMatrix03 = "";
-                    string strMatchMatrix04 = "";
-                    string strMatchMatrix05 = "";
-                    int intMatchMatrixCount = 0;
-                    string strMatchMatrixOther = "";
-                    string strMarketName = "";
-                    string strProductName = "";
+                    string[] fields = strData.Substring(2, strData.Length - 2).Split('@');
+                    string COMMODITYID = fields[0].TrimEnd();
+                    string MatchTime = "";
+                    string MatchPrice = "";
+                    string MatchBuyCnt = "";
+                    string MatchSellCnt = "";
+                    string MatchQuantity = "";
+                    string MatchTotalQty = "";
+                    int MatchDetailCount = 0;
+                    string MatchDetail = "";
+                    string SP1 = "";
+                    string SQ4 = "";
 
-                    string OpenPrice = "";
-                    string HighPrice = "";
-                    string LowPrice = "";
-                    string AveragePrice = "";
-                    string TheoreticalPrice = "";
-                    string ClosePrice = "";
-                    string UpDown = "";
-                    string Percent = "";
-                    string BPrice = "";
+                    string BP1 = "";
+                    string BP2 = "";
+                    string BP3 = "";
+                    string BP4 = "";
+                    string BP5 = "";
+                    string BQ1 = "";
+                    string BQ2 = "";
+                    string BQ3 = "";
+                    string SQ3 = "";
 
-                    string BQty = "";
-                    string APrice = "";
-                    string AQty = "";
-                    string TotalQty = "";
-                    string TotalTime = "";
-                    string PayWay = "";
-                    string tickSize = "";
-                    string UnitPrice = "";
-                    string PriceDot = "";
+                    string BQ4 = "";
+                    string SQ2 = "";
+                    string SQ1 = "";
+                    string BQ5 = "";
+                    string SP2 = "";
+                    string SP3 = "";
+                    string SP4 = "";
+                    string SP5 = "";
+                    string SQ5 = "";
                     if ((strData.Substring(1, 1).Trim() == "1" || strData.Substring(1, 1) == "7"))
                     {
-                        productid = tmpparts[7].Substring(0, 6);
-                        strMatchMatrix01 = tmpparts[2];
-                        strMatchMatrix04 = tmpparts[3];
-                        strMatchMatrix05 = tmpparts[4];
-                        strMatchMatrix02 = tmpparts[5];
-                        strMatchMatrix03 = tmpparts[6];
+                        MatchTime = fields[7].Substring(0, 6);
+                        MatchPrice = fields[2];
+                        MatchQuantity = fields[3];
+                        MatchTotalQty = fields[4];
+                        MatchBuyCnt = fields[5];
+                        MatchSellCnt = fields[6];
 
 
-                        if (tmpparts.Length > 9)
+                        if (fields.Length > 9)
                         {
                             try
                             {
-                                intMatchMatrixCount = Int32.Parse(tmpparts[9]);
-                                strMatchMatrixOther = tmpparts[10];
+                                MatchDetailCount = Int32.Parse(fields[9]);
+                                MatchDetail = fields[10];
 
-                                // tmpOthers is read as time:qty pairs. A count larger than the
+                                // tmpOthers is read as price:qty pairs. A count larger than the
                                 // number of pairs throws, and the catch below logs it; the summary
                                 // event after this block still fires.
-                                if (intMatchMatrixCount > 0)
+                                if (MatchDetailCount > 0)
                                 {
-                                    string[] tmpOthers = strMatchMatrixOther.Split(':');
+                                    string[] tmpOthers = MatchDetail.Split(':');
                                     // This rebuilds a running total for each match entry. sumT
-                                    // starts at int(strMatchMatrix05) - int(strMatchMatrix04)
+                                    // starts at int(MatchTotalQty) - int(MatchQuantity)
                                     // minus the quantities of entries 1..count-1, so the first
                                     // event carries the total before them. For example, with
-                                    // 05=100, 04=5 and others "a:5:b:3:c:2" (count 3), sumT is
+                                    // 100 and 5 and others "a:5:b:3:c:2" (count 3), sumT is
                                     // 95-3-2=90, and the events carry 90, then 93, then 95.
-                                    int sumT = int.Parse(strMatchMatrix05) - int.Parse(strMatchMatrix04);
+                                    int sumT = int.Parse(MatchTotalQty) - int.Parse(MatchQuantity);
                                     // The loop starts at 1. Entry 0's quantity is already outside
-                                    // sumT because 04 was subtracted above, and the one below adds
+                                    // sumT because MatchQuantity was subtracted above, and the one below adds
                                     // the same entries back in the same order. Both loops must
                                     // cover the same range or the final total drifts.
-                                    for (int i = 1; i < intMatchMatrixCount; i++)
+                                    for (int i = 1; i < MatchDetailCount; i++)
                                     {
                                         int tmpint = int.Parse(tmpOthers[i * 2 + 1]);
 
                                         sumT = sumT - tmpint;
                                     }
 
-                                    _LM.WriteLog("MarketAPClientLog", "MarketInfoDataMatch:" + futureid + " " + productid + " " + tmpOthers[0].Trim() + "00" + tmpOthers[1].Trim() + sumT.ToString());
-                                    if(bz!=null)
+                                    _LM.WriteLog("MarketAPClientLog", "MarketInfoDataMatch:" + COMMODITYID + " " + MatchTime + " " + tmpOthers[0].Trim() + "00" + tmpOthers[1].Trim() + sumT.ToString());
+                                    if(_marketInfoDataMatchHandler!=null)
                                     //調用通知
-                                        bz(futureid, productid, tmpOthers[0].Trim(), "0", "0", tmpOthers[1].Trim(), sumT.ToString());
-                                    for (int i = 1; i < intMatchMatrixCount; i++)
+                                        _marketInfoDataMatchHandler(COMMODITYID, MatchTime, tmpOthers[0].Trim(), "0", "0", tmpOthers[1].Trim(), sumT.ToString());
+                                    for (int i = 1; i < MatchDetailCount; i++)
                                     {
                                         int tmpint = int.Parse(tmpOthers[i * 2 + 1]);
 
                                         sumT = sumT + tmpint;
-                                        if (bz != null)
-                                        bz(futureid, productid, tmpOthers[i * 2].Trim(), "0", "0", tmpOthers[i * 2 + 1].Trim(), sumT.ToString());
+                                        if (_marketInfoDataMatchHandler != null)
+                                        _marketInfoDataMatchHandler(COMMODITYID, MatchTime, tmpOthers[i * 2].Trim(), "0", "0", tmpOthers[i * 2 + 1].Trim(), sumT.ToString());
                                     }
 
                                 }
@@ -525,66 +525,67 @@ namespace  ObdeFen
                             }
                         }
 
-                        // Subtype "7" goes to ci and "1" goes to bz. Both carry the same seven
-                        // fields, but 04 and 05 come from tmpparts[3] and [4] while 02 and 03 come
-                        // from [5] and [6], so the argument order differs from the array order.
+                        // Subtype "7" goes to the B handler and "1" to the plain one. Both carry the
+                        // same seven fields, but the quantities come from fields[3] and [4] while
+                        // the counts come from [5] and [6], so the argument order differs from the
+                        // array order.
                         if (strData.Substring(1, 1) == "7")
                         {
-                            if (ci != null)
+                            if (_bMarketInfoDataMatchHandler != null)
                             {
-                                ci(futureid, productid, strMatchMatrix01, strMatchMatrix02, strMatchMatrix03, strMatchMatrix04, strMatchMatrix05);
+                                _bMarketInfoDataMatchHandler(COMMODITYID, MatchTime, MatchPrice, MatchBuyCnt, MatchSellCnt, MatchQuantity, MatchTotalQty);
                             }
                         }
                         else
                         {
-                            if (bz != null)
-                                bz(futureid, productid, strMatchMatrix01, strMatchMatrix02, strMatchMatrix03, strMatchMatrix04, strMatchMatrix05);
+                            if (_marketInfoDataMatchHandler != null)
+                                _marketInfoDataMatchHandler(COMMODITYID, MatchTime, MatchPrice, MatchBuyCnt, MatchSellCnt, MatchQuantity, MatchTotalQty);
                         }
 
                     }
                     else if ((strData.Substring(1, 1).Trim() == "2" || strData.Substring(1, 1) == "8"))
                     {
-                        // For subtypes "2" and "8" the fields alternate between odd and even
-                        // indexes, so the positions are fixed. A record with fewer than 21 parts
-                        // throws before any event is raised.
-                        OpenPrice = tmpparts[1];
-                        HighPrice = tmpparts[3];
-                        LowPrice = tmpparts[5];
-                        AveragePrice = tmpparts[7];
-                        TheoreticalPrice = tmpparts[9];
+                        // For subtypes "2" and "8" each price sits at an odd index and its quantity
+                        // at the next even one: bids in fields 1 to 10, asks in 11 to 20. A record
+                        // with fewer than 21 parts throws before any event is raised.
+                        BP1 = fields[1];
+                        BP2 = fields[3];
+                        BP3 = fields[5];
+                        BP4 = fields[7];
+                        BP5 = fields[9];
 
-                        ClosePrice = tmpparts[2];
-                        UpDown = tmpparts[4];
-                        Percent = tmpparts[6];
-                        BQty = tmpparts[8];
-                        TotalQty = tmpparts[10];
+                        BQ1 = fields[2];
+                        BQ2 = fields[4];
+                        BQ3 = fields[6];
+                        BQ4 = fields[8];
+                        BQ5 = fields[10];
 
-                        strMarketName = tmpparts[11];
-                        TotalTime = tmpparts[13];
-                        PayWay = tmpparts[15];
-                        tickSize = tmpparts[17];
-                        UnitPrice = tmpparts[19];
+                        SP1 = fields[11];
+                        SP2 = fields[13];
+                        SP3 = fields[15];
+                        SP4 = fields[17];
+                        SP5 = fields[19];
 
-                        AQty = tmpparts[12];
-                        APrice = tmpparts[14];
-                        BPrice = tmpparts[16];
-                        strProductName = tmpparts[18];
-                        PriceDot = tmpparts[20];
+                        SQ1 = fields[12];
+                        SQ2 = fields[14];
+                        SQ3 = fields[16];
+                        SQ4 = fields[18];
+                        SQ5 = fields[20];
 
                         if (strData.Substring(1, 1) == "8")
                         {
-                            if (cj != null)
+                            if (_bMarketInfoDataHandler != null)
                             {
-                                cj(futureid, OpenPrice, HighPrice, LowPrice, AveragePrice, TheoreticalPrice, ClosePrice, UpDown, Percent, BQty, TotalQty, strMarketName, TotalTime, PayWay, tickSize, UnitPrice, AQty, APrice, BPrice, strProductName, PriceDot);
+                                _bMarketInfoDataHandler(COMMODITYID, BP1, BP2, BP3, BP4, BP5, BQ1, BQ2, BQ3, BQ4, BQ5, SP1, SP2, SP3, SP4, SP5, SQ1, SQ2, SQ3, SQ4, SQ5);
                             }
                         }
                         else
                         {
-                            if (ca != null)
+                            if (_marketInfoDataHandler != null)
                             {
-                                _LM.WriteLog("MarketAPClientLog", "MarketInfoData:" + futureid + " " + OpenPrice + HighPrice + LowPrice + AveragePrice + TheoreticalPrice + ClosePrice + UpDown + Percent + BQty + TotalQty + strMarketName + TotalTime + PayWay + tickSize + UnitPrice + AQty + APrice + BPrice + strProductName + PriceDot);
+                                _LM.WriteLog("MarketAPClientLog", "MarketInfoData:" + COMMODITYID + " " + BP1 + BP2 + BP3 + BP4 + BP5 + BQ1 + BQ2 + BQ3 + BQ4 + BQ5 + SP1 + SP2 + SP3 + SP4 + SP5 + SQ1 + SQ2 + SQ3 + SQ4 + SQ5);
                                 //調用通知.
-                                ca(futureid, OpenPrice, HighPrice, LowPrice, AveragePrice, TheoreticalPrice, ClosePrice, UpDown, Percent, BQty, TotalQty, strMarketName, TotalTime, PayWay, tickSize, UnitPrice, AQty, APrice, BPrice, strProductName, PriceDot);
+                                _marketInfoDataHandler(COMMODITYID, BP1, BP2, BP3, BP4, BP5, BQ1, BQ2, BQ3, BQ4, BQ5, SP1, SP2, SP3, SP4, SP5, SQ1, SQ2, SQ3, SQ4, SQ5);
                             }
                         }
 
@@ -714,8 +715,8 @@ namespace  ObdeFen
 
                         // Event values are read back from the row, so callers see what the table
                         // stores after the update.
-                        if (ce != null)
-                            ce(investorAcno, dr["orderNo"].ToString(), dr["orderTime"].ToString(), BS, productId.Trim(), dr["matchQty"].ToString(), dr["NoMatchQty"].ToString(), dr["DelQty"].ToString(), dr["orderStatus"].ToString(), dr["Statuscode"].ToString(), dr["netWorkId"].ToString(), dr["orderPrice"].ToString(), dr["orderQty"].ToString(), dr["OpenOffSetFlag"].ToString(), dr["OrderCondition"].ToString(), dr["dtrade"].ToString(), dr["mdate"].ToString(), dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
+                        if (_orderReplyDataHandler != null)
+                            _orderReplyDataHandler(investorAcno, dr["orderNo"].ToString(), dr["orderTime"].ToString(), BS, productId.Trim(), dr["matchQty"].ToString(), dr["NoMatchQty"].ToString(), dr["DelQty"].ToString(), dr["orderStatus"].ToString(), dr["Statuscode"].ToString(), dr["netWorkId"].ToString(), dr["orderPrice"].ToString(), dr["orderQty"].ToString(), dr["OpenOffSetFlag"].ToString(), dr["OrderCondition"].ToString(), dr["dtrade"].ToString(), dr["mdate"].ToString(), dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
 
                     }
                     else
@@ -763,7 +764,7 @@ namespace  ObdeFen
 
                         // Once added, the row is indexed under all three keys so that later
                         // replies can find it by whichever identifier they carry.
-                        _OrderReply.Rows.Add((DataRow)dr);
+                        _OrderReply.Rows.Add(dr);
 
 
                         AddSeqData(seq, dr);
@@ -771,8 +772,8 @@ namespace  ObdeFen
                         AddOrderNoData(FCMNO + orderNo, dr);
 
 
-                        if (ce != null)
-                            ce(investorAcno, dr["orderNo"].ToString(), dr["orderTime"].ToString(), BS, productId.Trim(), dr["matchQty"].ToString(), dr["NoMatchQty"].ToString(), dr["DelQty"].ToString(), dr["orderStatus"].ToString(), dr["Statuscode"].ToString(), dr["netWorkId"].ToString(), dr["orderPrice"].ToString(), dr["orderQty"].ToString(), dr["OpenOffSetFlag"].ToString(), dr["OrderCondition"].ToString(), dr["dtrade"].ToString(), dr["mdate"].ToString(), dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
+                        if (_orderReplyDataHandler != null)
+                            _orderReplyDataHandler(investorAcno, dr["orderNo"].ToString(), dr["orderTime"].ToString(), BS, productId.Trim(), dr["matchQty"].ToString(), dr["NoMatchQty"].ToString(), dr["DelQty"].ToString(), dr["orderStatus"].ToString(), dr["Statuscode"].ToString(), dr["netWorkId"].ToString(), dr["orderPrice"].ToString(), dr["orderQty"].ToString(), dr["OpenOffSetFlag"].ToString(), dr["OrderCondition"].ToString(), dr["dtrade"].ToString(), dr["mdate"].ToString(), dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
                     }
 
                 }

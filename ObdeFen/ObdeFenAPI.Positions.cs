@@ -362,7 +362,7 @@ namespace ObdeFen
                         if (productKind.Trim() == "1" || productKind.Trim() == "4")
                             UnLiquidationMain["RefTotalPrice"] = "0";
                         else
-                            UnLiquidationMain["RefTotalPrice"] = function.getNowPrice(decimal.Parse(AvgMatchPrice), (decimal)getCntsize(productId.Substring(0, 3)), int.Parse(TotalOTQTY)).ToString("#,##0.00");
+                            UnLiquidationMain["RefTotalPrice"] = function.getNowPrice(decimal.Parse(AvgMatchPrice), getCntsize(productId.Substring(0, 3)), int.Parse(TotalOTQTY)).ToString("#,##0.00");
                         UnLiquidationMain["AvgMatchPrice"] = decimal.Parse(AvgMatchPrice).ToString("#,##0.00");
                         UnLiquidationMain["productKind"] = productKind.Trim();
                         _UnLiquidationMain.Rows.Add(UnLiquidationMain);
@@ -379,7 +379,7 @@ namespace ObdeFen
                         if (productKind.Trim() == "1" || productKind.Trim() == "4")
                             SearchUnLiquidationMainData[0]["RefTotalPrice"] = "0";
                         else
-                            SearchUnLiquidationMainData[0]["RefTotalPrice"] = function.getNowPrice(decimal.Parse(AvgMatchPrice), (decimal)getCntsize(productId.Substring(0, 3)), int.Parse(TotalOTQTY)).ToString("#,##0.00");
+                            SearchUnLiquidationMainData[0]["RefTotalPrice"] = function.getNowPrice(decimal.Parse(AvgMatchPrice), getCntsize(productId.Substring(0, 3)), int.Parse(TotalOTQTY)).ToString("#,##0.00");
                         SearchUnLiquidationMainData[0]["AvgMatchPrice"] = decimal.Parse(AvgMatchPrice).ToString("#,##0.00");
                         SearchUnLiquidationMainData[0]["productKind"] = productKind.Trim();
                     }
@@ -417,7 +417,7 @@ namespace ObdeFen
                     UnLiquidationDetail["MatchPrice"] = decimal.Parse(MatchPrice.Trim()).ToString("#,##0.00");
                     UnLiquidationDetail["RefRealPrice"] = "";
                     UnLiquidationDetail["OTQTY"] = OTQTY.Trim();
-                    UnLiquidationDetail["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), (decimal)getCntsize(productId.Substring(0, 3)), int.Parse(OTQTY)).ToString("#,##0.00");
+                    UnLiquidationDetail["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), getCntsize(productId.Substring(0, 3)), int.Parse(OTQTY)).ToString("#,##0.00");
 
                     UnLiquidationDetail["RefPL"] = "";
                     lock (_OrderReply)
@@ -494,7 +494,7 @@ namespace ObdeFen
                                 totalprice += (estrMatchPrice - decimal.Parse(drt["MatchPrice"].ToString())) * QTY;
                             estrOTQTY -= int.Parse(drt["OTQTY"].ToString());
                             drt["OTQTY"] = Math.Abs(estrOTQTY);
-                            drt["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), (decimal)getCntsize(productId.Substring(0, 3)), Math.Abs(estrOTQTY)).ToString("#,##0.00");
+                            drt["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), getCntsize(productId.Substring(0, 3)), Math.Abs(estrOTQTY)).ToString("#,##0.00");
 
                             // The value −1 marks the quantity as fully used, so the second pass
                             // and the new lot are both skipped.
@@ -546,7 +546,7 @@ namespace ObdeFen
                                     totalprice += (estrMatchPrice - decimal.Parse(drt["MatchPrice"].ToString())) * QTY;
                                 estrOTQTY -= int.Parse(drt["OTQTY"].ToString());
                                 drt["OTQTY"] = Math.Abs(estrOTQTY);
-                                drt["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), (decimal)getCntsize(productId.Substring(0, 3)), Math.Abs(estrOTQTY)).ToString("#,##0.00");
+                                drt["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), getCntsize(productId.Substring(0, 3)), Math.Abs(estrOTQTY)).ToString("#,##0.00");
 
                                 estrOTQTY = -1;
                                 break;
@@ -568,7 +568,7 @@ namespace ObdeFen
                         UnLiquidationDetail["MatchPrice"] = decimal.Parse(MatchPrice.Trim()).ToString("#,##0.00");
                         UnLiquidationDetail["RefRealPrice"] = "";
                         UnLiquidationDetail["OTQTY"] = estrOTQTY.ToString();
-                        UnLiquidationDetail["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), (decimal)getCntsize(productId.Substring(0, 3)), estrOTQTY).ToString("#,##0.00");
+                        UnLiquidationDetail["RefNowPrice"] = function.getNowPrice(decimal.Parse(MatchPrice), getCntsize(productId.Substring(0, 3)), estrOTQTY).ToString("#,##0.00");
 
                         UnLiquidationDetail["RefPL"] = "";
                         if (_OrderReply.Select("orderNo='" + orderNo.Trim() + "'").Length > 0)
@@ -601,7 +601,7 @@ namespace ObdeFen
             // Profit is accumulated in price points times quantity, then converted with the
             // contract size for the first three characters of the product id. Status 0 always
             // returns 0.
-            return totalprice * (decimal)getCntsize(productId.Substring(0, 3));
+            return totalprice * getCntsize(productId.Substring(0, 3));
         }
     }
 }
