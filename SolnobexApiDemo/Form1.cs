@@ -3,13 +3,12 @@ namespace SolnobexApiDemo
     using System;
     using System.IO;
     using System.Windows.Forms;
-    using ObdeFen;
-    using ObdeFenAPI = NorneTra.NorneTraAPI;
+    using NorneTra;
 
     public partial class Form1 : Form
     {
         //API物件
-        static ObdeFenAPI objAPI;
+        static NorneTraAPI objAPI;
         
         //是否顯示五檔成交的flag
         bool reveal_match=false;
@@ -142,29 +141,29 @@ namespace SolnobexApiDemo
             //初始化物件
             if (objAPI == null)
             {
-                objAPI = new ObdeFenAPI();
+                objAPI = new NorneTraAPI();
             }
 
             //attach外部事件
-            objAPI.Error += new ObdeFenAPI.errorEventHandler(this.objAPI_Error);
-            objAPI.loginStatus += new ObdeFenAPI.loginStatusEventHandler(this.objAPI_loginStatus);
-            objAPI.FutureData += new ObdeFenAPI.futureDataEventHandler(this.objAPI_FutureData);
-            objAPI.OptionData += new ObdeFenAPI.optionDataEventHandler(this.objAPI_OptionData);
+            objAPI.Error += new NorneTraAPI.errorEventHandler(this.objAPI_Error);
+            objAPI.loginStatus += new NorneTraAPI.loginStatusEventHandler(this.objAPI_loginStatus);
+            objAPI.FutureData += new NorneTraAPI.futureDataEventHandler(this.objAPI_FutureData);
+            objAPI.OptionData += new NorneTraAPI.optionDataEventHandler(this.objAPI_OptionData);
             
-            objAPI.MarketInfoData += new ObdeFenAPI.MarketInfoDataEventHandler(this.objAPI_MarketInfoData);
-            objAPI.MarketInfoDataMatch += new ObdeFenAPI.MarketInfoDataMatchEventHandler(this.objAPI_MarketInfoDataMatch);
+            objAPI.MarketInfoData += new NorneTraAPI.MarketInfoDataEventHandler(this.objAPI_MarketInfoData);
+            objAPI.MarketInfoDataMatch += new NorneTraAPI.MarketInfoDataMatchEventHandler(this.objAPI_MarketInfoDataMatch);
 
-            objAPI.orderReplyData += new ObdeFenAPI.orderReplyDataEventHandler(this.objAPI_orderReplyData);
-            objAPI.matchReplyData += new ObdeFenAPI.matchReplyDataEventHandler(this.objAPI_matchReplyData);
+            objAPI.orderReplyData += new NorneTraAPI.orderReplyDataEventHandler(this.objAPI_orderReplyData);
+            objAPI.matchReplyData += new NorneTraAPI.matchReplyDataEventHandler(this.objAPI_matchReplyData);
             
 
             // The history queries reuse the live reply delegate types, so both kinds of handler
             // take the same parameters.
-            objAPI.QueryHOrderReply += new ObdeFenAPI.orderReplyDataEventHandler(this.objAPI_QueryHOrderReply);
-            objAPI.QueryHMatchReply += new ObdeFenAPI.matchReplyDataEventHandler(this.objAPI_QueryHMatchReply);
+            objAPI.QueryHOrderReply += new NorneTraAPI.orderReplyDataEventHandler(this.objAPI_QueryHOrderReply);
+            objAPI.QueryHMatchReply += new NorneTraAPI.matchReplyDataEventHandler(this.objAPI_QueryHMatchReply);
 
-            objAPI.BMarketInfoData += new ObdeFenAPI.BMarketInfoDataEventHandler(this.objAPI_QueryBMarketInfoData);
-            objAPI.BMarketInfoDataMatch += new ObdeFenAPI.BMarketInfoDataMatchEventHandler(this.objAPI_QueryBMarketInfoDataMatch);
+            objAPI.BMarketInfoData += new NorneTraAPI.BMarketInfoDataEventHandler(this.objAPI_QueryBMarketInfoData);
+            objAPI.BMarketInfoDataMatch += new NorneTraAPI.BMarketInfoDataMatchEventHandler(this.objAPI_QueryBMarketInfoDataMatch);
         }
 
         /// <summary>
@@ -593,9 +592,9 @@ namespace SolnobexApiDemo
             // A null list gives an empty line; items are joined with no separator.
             if (regItem != null)
             {
-                foreach (var kid in regItem)
+                foreach (var productId in regItem)
                 {
-                    item += kid;
+                    item += productId;
                 }
             }
             UpdateUI(item, listBox1);
@@ -642,16 +641,16 @@ namespace SolnobexApiDemo
             // 6-minute window go to the same file. For example, at 10:27, 27 % 6 = 3, so the file
             // stamp is 10:24 and the name ends in "1024.txt". Seconds are still kept, but the
             // "yyyyMMddHHmm" format drops them.
-            int aa = today.Minute % 6;
-            System.DateTime ss = today.AddMinutes(Convert.ToDouble(aa)*-1);
+            int minutesIntoWindow = today.Minute % 6;
+            System.DateTime windowStart = today.AddMinutes(-minutesIntoWindow);
             // The path is commodity + window stamp + ".txt" under a fixed folder. A new window
             // starts a new file, and later fills in the same window are appended.
-            if (!System.IO.File.Exists(@"d:\record\" + commodity.ToString() + ss.ToString("yyyyMMddHHmm") + ".txt"))
+            if (!System.IO.File.Exists(@"d:\record\" + commodity + windowStart.ToString("yyyyMMddHHmm") + ".txt"))
             {
 
                 // This branch runs only when the file does not exist, so OpenOrCreate creates it.
                 // Each record is two lines: "@" plus the match time, then "price,qty".
-                FileStream fs = new FileStream(@"d:\record\" + commodity.ToString() + ss.ToString("yyyyMMddHHmm") + ".txt", FileMode.OpenOrCreate);
+                FileStream fs = new FileStream(@"d:\record\" + commodity + windowStart.ToString("yyyyMMddHHmm") + ".txt", FileMode.OpenOrCreate);
                 using (StreamWriter sw = new StreamWriter(fs))
                 {
                     sw.WriteLine("@" + matchtime);
@@ -662,7 +661,7 @@ namespace SolnobexApiDemo
             }
             else
             {
-                using (StreamWriter sw = File.AppendText(@"d:\record\" + commodity.ToString() + ss.ToString("yyyyMMddHHmm") + ".txt"))
+                using (StreamWriter sw = File.AppendText(@"d:\record\" + commodity + windowStart.ToString("yyyyMMddHHmm") + ".txt"))
                 {
                     sw.WriteLine("@" + matchtime);
                     string ma = matchprice + "," + matchqty;
