@@ -50,11 +50,11 @@ namespace com.solnobex.BI.Account
         }
 
         /// <summary>
-        /// Scrambles an outgoing message, header included, by rotating its payload bits with
-        /// BitArrayToShiftLeft. The BitArray constructor copies the bytes, so the array passed in
-        /// is left unchanged on this path and a new array is returned. A one-byte or empty buffer
-        /// is returned as the same instance, untouched. A null buffer throws from the BitArray
-        /// constructor.
+        /// Scrambles an outgoing message by rotating the bits after its header with
+        /// BitArrayToShiftLeft; the header stays readable. The BitArray constructor copies the
+        /// bytes, so the array passed in is left unchanged on this path and a new array is
+        /// returned. A one-byte or empty buffer is returned as the same instance, untouched. A null
+        /// buffer throws from the BitArray constructor.
         /// </summary>
         public static byte[] EncodeData(byte[] buffer)
         {
@@ -147,7 +147,7 @@ namespace com.solnobex.BI.Account
             bits[SOLNOBEXHeadSize * 8] = last;
             return bits;
         }
-        #region -- 帳戶彙總請求 (Client Rqequest) --
+        #region -- 帳戶彙總請求 (Client Request) --
         /// <summary>
         /// Every struct in this class uses Sequential layout with Pack = 1, so the byte offset of a
         /// field is the sum of the SizeConst values before it. Reordering fields, inserting a field
@@ -537,7 +537,7 @@ namespace com.solnobex.BI.Account
         #endregion
 
 
-        #region -- 淨部位對沖揭示請求 (Client Reauest) --
+        #region -- 淨部位對沖揭示請求 (Client Request) --
         /// <summary>
         /// Net cover request. Unlike SOLNOBEXCombineDetailRequest, it has no TYPE field, TRDDT2 sits
         /// between OpenNo1 and ORDNO2, and QTY is 3 bytes wide.
@@ -1732,7 +1732,7 @@ namespace com.solnobex.BI.Account
             /// <summary>
             /// 	（`）淨部位對沖請求(Net)
             /// </summary>
-            public const byte Net = (0x60); //'`' 
+            public const byte Net = 0x60; //'`' 
 
             /// <summary>
             /// 	（a）複式單一揭示(Combine)
@@ -1752,7 +1752,7 @@ namespace com.solnobex.BI.Account
             /// <summary>
             /// 	[unknown]試算損益揭示(PositionAll2)
             /// </summary>
-            public const byte PositionAll2 = (0x40); //'@' 
+            public const byte PositionAll2 = 0x40; //'@' 
 
             /// <summary>
             /// 	（d）揭示淨部位對沖揭示(NETCOVER)

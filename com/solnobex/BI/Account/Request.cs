@@ -36,7 +36,7 @@ namespace com.solnobex.BI.Account
 
             // The head byte goes into the one-byte HEAD field of the header, so each request kind
             // must keep its own value.
-            return getDDSCRAW(80, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.position, datas);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace com.solnobex.BI.Account
                 CURRENCY=System.Text.Encoding.ASCII.GetBytes(CURRENCY.PadRight(3, ' '))
             });
 
-            return getDDSCRAW(90, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.account, datas);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace com.solnobex.BI.Account
                 QTYPE = System.Text.Encoding.ASCII.GetBytes(QTYPE.PadRight(1, ' '))
             });
 
-            return getDDSCRAW(99, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.PositionAll, datas);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace com.solnobex.BI.Account
                 NMVSEQ = System.Text.Encoding.ASCII.GetBytes("".PadRight(6, ' '))
             });
 
-            return getDDSCRAW(64, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.PositionAll2, datas);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace com.solnobex.BI.Account
                 Qty = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(5, '0'))
             });
             // Head byte 96 must match the SOLNOBEXNetRequest layout built above.
-            return getDDSCRAW(96, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.Net, datas);
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace com.solnobex.BI.Account
                 Action = System.Text.Encoding.ASCII.GetBytes(Action.PadRight(1, ' ')),
                 Qty = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(6, '0'))
             });
-            return getDDSCRAW(97, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.Combine, datas);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace com.solnobex.BI.Account
                 QTY = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(4, '0')),
                 TRDDT2 = System.Text.Encoding.ASCII.GetBytes(TRDDT2.PadRight(10, ' ')),
             });
-            return getDDSCRAW(98, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.CombineDetail, datas);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace com.solnobex.BI.Account
                 Callput = System.Text.Encoding.ASCII.GetBytes(Callput.PadRight(1, ' ')),
                 QTY = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(3, '0'))
             });
-            return getDDSCRAW(100, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.NETCOVER, datas);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace com.solnobex.BI.Account
                 QTYPE = System.Text.Encoding.ASCII.GetBytes(QTYPE.PadRight(1, ' '))
             });
 
-            return getDDSCRAW(115, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.SPositionAll, datas);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace com.solnobex.BI.Account
                 NMVSEQ = System.Text.Encoding.ASCII.GetBytes("".PadRight(6, ' '))
             });
 
-            return getDDSCRAW(116, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.SPositionAll2, datas);
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace com.solnobex.BI.Account
                 Action = System.Text.Encoding.ASCII.GetBytes(Action.PadRight(1, ' ')),
                 Qty = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(5, '0'))
             });
-            return getDDSCRAW(112, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.SNet, datas);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace com.solnobex.BI.Account
                 Action = System.Text.Encoding.ASCII.GetBytes(Action.PadRight(1, ' ')),
                 Qty = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(6, '0'))
             });
-            return getDDSCRAW(113, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.SCombine, datas);
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace com.solnobex.BI.Account
                 QTY = System.Text.Encoding.ASCII.GetBytes(Qty.ToString().PadLeft(4, '0')),
                 TRDDT2 = System.Text.Encoding.ASCII.GetBytes(TRDDT2.PadRight(10, ' ')),
             });
-            return getDDSCRAW(114, datas);
+            return getDDSCRAW(AccountSockClientParserFunction.SOLNOBEXSocketHead.SCombineDetail, datas);
         }
 
         /// <summary>
@@ -410,10 +410,9 @@ namespace com.solnobex.BI.Account
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(solnobex_head.LENGTH);
             byte[] header = AccountSockClientParserFunction.StructureToByteArray(solnobex_head);
-            byte[] datas = Data;
-            bff = new byte[header.Length + datas.Length + 1];
+            bff = new byte[header.Length + Data.Length + 1];
             System.Array.Copy(header, 0, bff, 0, header.Length);
-            System.Array.Copy(datas, 0, bff, header.Length, datas.Length);
+            System.Array.Copy(Data, 0, bff, header.Length, Data.Length);
             // Every message ends in a single line feed after the body.
             bff[bff.Length - 1] = 0x0A;
             return bff;
