@@ -20,36 +20,36 @@ namespace process
             WindowsIdentity current = WindowsIdentity.GetCurrent();
             WindowsPrincipal windowsPrincipal = new WindowsPrincipal(current);
 
-            string strFileName = System.AppDomain.CurrentDomain.BaseDirectory.ToString().TrimEnd() + @"log.txt";
+            string strFileName = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd() + @"log.txt";
 
             StreamWriter sw = new StreamWriter(strFileName, true);
 
-            string strs = System.AppDomain.CurrentDomain.BaseDirectory.ToString().TrimEnd();
+            string folder = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd();
 
-            sw.WriteLine(strs);
+            sw.WriteLine(folder);
 
-            string strA;
+            string command;
             if (windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator))
             {
                 //线程阻塞程序前台，需要使用异步
-                strA = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm NorneTra.dll /register   ";
-                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-"+  strA);
+                command = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm NorneTra.dll /register   ";
+                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-"+  command);
 
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.UseShellExecute = true;
                 startInfo.FileName = "cmd";
-                startInfo.Arguments = "/c  " + strA + "  ";
+                startInfo.Arguments = "/c  " + command + "  ";
 
                 Process p = new Process();
                 p.StartInfo = startInfo;
 
                 p.Start();
 
-                strA = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm  NorneTra.dll /tlb:ObdeFen.tlb  pause";
-                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-" + strA);
+                command = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm  NorneTra.dll /tlb:ObdeFen.tlb  pause";
+                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-" + command);
                 startInfo.UseShellExecute = true;
                 startInfo.FileName = "cmd";
-                startInfo.Arguments = "/c  " + strA + "  ";
+                startInfo.Arguments = "/c  " + command + "  ";
 
                 p.StartInfo = startInfo;
 
@@ -59,23 +59,23 @@ namespace process
             else
             {
                 
-                strA = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm NorneTra.dll /register   ";
-                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-" + strA);
+                command = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm NorneTra.dll /register   ";
+                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-" + command);
 
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.UseShellExecute = true;
                 startInfo.FileName = "cmd";
-                startInfo.Arguments = "/c " + strA + "  ";
+                startInfo.Arguments = "/c " + command + "  ";
                 startInfo.Verb = "runas";
                 Process p = new Process();
                 p.StartInfo = startInfo;
                 p.Start();
 
-                strA = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm  NorneTra.dll /tlb:NorneTra.tlb  pause";
-                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-" + strA);
+                command = @"C:\WINDOWS\Microsoft.NET\Framework\v4.0.30319\RegAsm  NorneTra.dll /tlb:NorneTra.tlb  pause";
+                sw.WriteLine(System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "-" + command);
                 startInfo.UseShellExecute = true;
                 startInfo.FileName = "cmd";
-                startInfo.Arguments = "/c " + strA + "  ";
+                startInfo.Arguments = "/c " + command + "  ";
                 startInfo.Verb = "runas";
                 p.StartInfo = startInfo;
                 p.Start();
