@@ -79,8 +79,8 @@ namespace NorneTra
                     // concurrent subscriptions cannot drop each other.
                     do
                     {
-                        tmp = u;
-                    } while (System.Threading.Interlocked.CompareExchange(ref u,
+                        tmp = _receiveOrderQtyHandler;
+                    } while (System.Threading.Interlocked.CompareExchange(ref _receiveOrderQtyHandler,
                         (ReceiveOrderQtyCallback)Delegate.Combine(tmp, value), tmp) != tmp);
                 }
                 remove
@@ -90,8 +90,8 @@ namespace NorneTra
                     // handler is gone, and a value that was never added leaves the list unchanged.
                     do
                     {
-                        tmp = u;
-                    } while (System.Threading.Interlocked.CompareExchange(ref u,
+                        tmp = _receiveOrderQtyHandler;
+                    } while (System.Threading.Interlocked.CompareExchange(ref _receiveOrderQtyHandler,
                         (ReceiveOrderQtyCallback)Delegate.Remove(tmp, value), tmp) != tmp);
                 }
             }
@@ -100,7 +100,7 @@ namespace NorneTra
             /// </summary>
             public void raiseReceiveMatch(MatchEventArgs e)
             {
-                ReceiveMatchCallback handler = t;
+                ReceiveMatchCallback handler = _receiveMatchHandler;
                 if (handler != null)
                 {
                     handler(e);
@@ -111,7 +111,7 @@ namespace NorneTra
             /// </summary>
             public void raiseReceiveOrderQty(OrderQtyEventArgs ee)
             {
-                ReceiveOrderQtyCallback handler = u;
+                ReceiveOrderQtyCallback handler = _receiveOrderQtyHandler;
                 if (handler != null)
                 {
                     handler(ee);

@@ -243,9 +243,9 @@ namespace NorneTra
             public string WEBCODE;
             public string ORDERKIND;
 
-            ReceiveMatchCallback t;
-            ReceiveOrderQtyCallback u;
-            public event ReceiveMatchCallback _ReceiveMatch { add { t += value; } remove { t -= value; } }
+            ReceiveMatchCallback _receiveMatchHandler;
+            ReceiveOrderQtyCallback _receiveOrderQtyHandler;
+            public event ReceiveMatchCallback _ReceiveMatch { add { _receiveMatchHandler += value; } remove { _receiveMatchHandler -= value; } }
         }
 
         #region Event 事件
@@ -253,29 +253,29 @@ namespace NorneTra
         /// <summary>
         /// 	【委託下單回報】 透過 Thread 傳 UI
         /// </summary>
-        public event orderReplyDataEventHandler orderReplyData { add { k += value; } remove { k -= value; } }
+        public event orderReplyDataEventHandler orderReplyData { add { _orderReplyDataHandler += value; } remove { _orderReplyDataHandler -= value; } }
         /// <summary>
         /// 【成交回報】 透過 Thread 傳 UI
         /// </summary>
-        public event matchReplyDataEventHandler matchReplyData { add { l += value; } remove { l -= value; } }
+        public event matchReplyDataEventHandler matchReplyData { add { _matchReplyDataHandler += value; } remove { _matchReplyDataHandler -= value; } }
         /// <summary>
         /// 【委託下單回報】 查詢用 透過 return 方式傳出
         /// </summary>
-        public event orderReplyDataEventHandler QueryHOrderReply { add { m += value; } remove { m -= value; } }
+        public event orderReplyDataEventHandler QueryHOrderReply { add { _queryHOrderReplyHandler += value; } remove { _queryHOrderReplyHandler -= value; } }
         /// <summary>
         /// 【成交回報】 查詢用 透過 return 方式傳出
         /// </summary>
-        public event matchReplyDataEventHandler QueryHMatchReply { add { n += value; } remove { n -= value; } }
+        public event matchReplyDataEventHandler QueryHMatchReply { add { _queryHMatchReplyHandler += value; } remove { _queryHMatchReplyHandler -= value; } }
 
         /// <summary>
         /// 【買賣報價】 透過Thread 傳UI
         /// </summary>
-        public event BMarketInfoDataEventHandler BMarketInfoData { add { p += value; } remove { p -= value; } }
+        public event BMarketInfoDataEventHandler BMarketInfoData { add { _bMarketInfoDataHandler += value; } remove { _bMarketInfoDataHandler -= value; } }
 
         /// <summary>
         /// 【匹配報價】 透過 Thread 傳 UI
         /// </summary>
-        public event BMarketInfoDataMatchEventHandler BMarketInfoDataMatch { add { o += value; } remove { o -= value; } }
+        public event BMarketInfoDataMatchEventHandler BMarketInfoDataMatch { add { _bMarketInfoDataMatchHandler += value; } remove { _bMarketInfoDataMatchHandler -= value; } }
         #endregion
         #region "憑證私鑰檢查"
         /// <summary>

@@ -267,9 +267,9 @@ namespace NorneTra {
                 string[,] st = new string[orows.Length, 17];
 
                 for (int i = 0; i < orows.Length; i++) {
-                    // Each fill row is replayed to listener n in table order. Nothing is sent when
-                    // no listener is attached.
-                    if (n != null) n(orows[i]["SUBACT"].ToString(), orows[i]["orderNo"].ToString(), orows[i]["matchTime"].ToString(), orows[i]["BS"].ToString(),
+                    // Each fill row is replayed to the QueryHMatchReply handlers in table order.
+                    // Nothing is sent when no handler is attached.
+                    if (_queryHMatchReplyHandler != null) _queryHMatchReplyHandler(orows[i]["SUBACT"].ToString(), orows[i]["orderNo"].ToString(), orows[i]["matchTime"].ToString(), orows[i]["BS"].ToString(),
                         orows[i]["productId"].ToString().Trim(), orows[i]["MatchPrice"].ToString(), orows[i]["MatchQty"].ToString(), orows[i]["netWorkId"].ToString(),
                         orows[i]["productKind"].ToString(), orows[i]["matchseq"].ToString(), orows[i]["multipleName"].ToString(), orows[i]["tradedate"].ToString(),
                         orows[i]["ORDERKIND"].ToString());
@@ -304,9 +304,9 @@ namespace NorneTra {
                 string[,] st = new string[orows.Length, 17];
 
                 for (int i = 0; i < orows.Length; i++) {
-                    // Each order row is replayed to listener m, including the remaining, cancelled
-                    // and matched lots.
-                    if (m != null) m(orows[i]["SUBACT"].ToString(), orows[i]["orderNo"].ToString(), orows[i]["orderTime"].ToString(), orows[i]["BS"].ToString(),
+                    // Each order row is replayed to the QueryHOrderReply handlers, including the
+                    // remaining, cancelled and matched lots.
+                    if (_queryHOrderReplyHandler != null) _queryHOrderReplyHandler(orows[i]["SUBACT"].ToString(), orows[i]["orderNo"].ToString(), orows[i]["orderTime"].ToString(), orows[i]["BS"].ToString(),
                         orows[i]["productId"].ToString(), orows[i]["matchQty"].ToString(), orows[i]["NoMatchQty"].ToString(), orows[i]["DelQty"].ToString(),
                         orows[i]["orderStatus"].ToString(), orows[i]["Statuscode"].ToString(), orows[i]["netWorkId"].ToString(), orows[i]["orderPrice"].ToString(),
                         orows[i]["orderQty"].ToString(), orows[i]["OpenOffSetFlag"].ToString(), orows[i]["OrderCondition"].ToString(), orows[i]["dtrade"].ToString(), orows[i]["mdate"].ToString(),

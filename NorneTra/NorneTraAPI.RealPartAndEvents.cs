@@ -465,8 +465,8 @@ namespace NorneTra
         /// </summary>
         public event errorEventHandler Error
         {
-            add { b += value; }
-            remove { b -= value; }
+            add { _errorHandler += value; }
+            remove { _errorHandler -= value; }
         }
         
         /// <summary>
@@ -474,40 +474,40 @@ namespace NorneTra
         /// </summary>
         public event loginStatusEventHandler loginStatus
         {
-            add { c += value; }
-            remove { c -= value; }
+            add { _loginStatusHandler += value; }
+            remove { _loginStatusHandler -= value; }
         }
         /// <summary>
         /// 成交回报数据
         /// </summary>
         public event MarketInfoDataMatchEventHandler MarketInfoDataMatch
         {
-            add { f += value; }
-            remove { f -= value; }
+            add { _marketInfoDataMatchHandler += value; }
+            remove { _marketInfoDataMatchHandler -= value; }
         }
         /// <summary>
         /// 界面更新事件
         /// </summary>
         public event MarketInfoDataEventHandler MarketInfoData
         {
-            add { g += value; }
-            remove { g -= value; }
+            add { _marketInfoDataHandler += value; }
+            remove { _marketInfoDataHandler -= value; }
         }
         /// <summary>
         /// 期货数据初始化事件
         /// </summary>
         public event futureDataEventHandler FutureData
         {
-            add { h += value; }
-            remove { h -= value; }
+            add { _futureDataHandler += value; }
+            remove { _futureDataHandler -= value; }
         }
         /// <summary>
         /// 期权数据初始化事件
         /// </summary>
         public event optionDataEventHandler OptionData
         {
-            add { j += value; }
-            remove { j -= value; }
+            add { _optionDataHandler += value; }
+            remove { _optionDataHandler -= value; }
         }
 
         #endregion

@@ -105,7 +105,7 @@ namespace NorneTra
                 }
                 displayMatchToPosition(dr);
                 #region call Event
-                if (l != null) l(SUBACT, orderNo, matchTime, BS, productId, string.Format("{0:#0.####}", MatchPrice).ToString(), MatchQty.ToString(), netWorkId, productKind, matchseq, dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
+                if (_matchReplyDataHandler != null) _matchReplyDataHandler(SUBACT, orderNo, matchTime, BS, productId, string.Format("{0:#0.####}", MatchPrice).ToString(), MatchQty.ToString(), netWorkId, productKind, matchseq, dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
                 #endregion
                 #endregion
             }
@@ -515,13 +515,13 @@ namespace NorneTra
             {
                 if (_OrderFlag == "0")
                 {
-                    b("該帳號不允許下單!");
+                    _errorHandler("該帳號不允許下單!");
                     return "";
                 }
 
                 if (!_TradeAPClient.Socket.Connected)
                 {
-                    b("委託斷線!");
+                    _errorHandler("委託斷線!");
                     return "";
                 }
 
@@ -542,7 +542,7 @@ namespace NorneTra
                     }
                     else
                     {
-                        b("CASign():" + GetErrorMsg(SignStatus));
+                        _errorHandler("CASign():" + GetErrorMsg(SignStatus));
                     }
                 }
 
@@ -785,14 +785,14 @@ namespace NorneTra
         #region 訊息顯示物件
         private void errorMessage(string msg)
         {
-            if (b != null) b(msg);
+            if (_errorHandler != null) _errorHandler(msg);
             _LM.WriteLog("error", msg);
         }
 
         private void showLoginMessage(bool loginStatusFlag, string msg)
         {
             _loginStatusFlag = loginStatusFlag;
-            if (c != null) c(msg);
+            if (_loginStatusHandler != null) _loginStatusHandler(msg);
         }
 
         #endregion

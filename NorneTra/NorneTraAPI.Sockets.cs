@@ -19,19 +19,19 @@ namespace NorneTra
         private void INIDATA()
         {
             // The flag is true only while the stored future and option rows are being replayed to
-            // h and j.
+            // the FutureData and OptionData handlers.
             _findINIdata = true;
             foreach (DataRow dr in _FutureData.Rows)
             {
                 // Futures are replayed before options. A subscriber that needs both sees all
                 // futures first.
-                if (h != null)
-                    h(dr["Class_Name"].ToString(), dr["Commodity_Id"].ToString(), dr["Class_Description"].ToString(), dr["Settlement_month"].ToString(), dr["Max_Price"].ToString(), dr["Min_Price"].ToString());
+                if (_futureDataHandler != null)
+                    _futureDataHandler(dr["Class_Name"].ToString(), dr["Commodity_Id"].ToString(), dr["Class_Description"].ToString(), dr["Settlement_month"].ToString(), dr["Max_Price"].ToString(), dr["Min_Price"].ToString());
             }
             foreach (DataRow dr in _OptionData.Rows)
             {
-                if (this.j != null)
-                    j(dr["Class_Name"].ToString(), dr["Commodity_Id"].ToString(), dr["Class_Description"].ToString(), dr["Settlement_month"].ToString(), dr["CP"].ToString(), dr["Strike_Price"].ToString(), dr["Max_Price"].ToString(), dr["Min_Price"].ToString());
+                if (this._optionDataHandler != null)
+                    _optionDataHandler(dr["Class_Name"].ToString(), dr["Commodity_Id"].ToString(), dr["Class_Description"].ToString(), dr["Settlement_month"].ToString(), dr["CP"].ToString(), dr["Strike_Price"].ToString(), dr["Max_Price"].ToString(), dr["Min_Price"].ToString());
             }
             _findINIdata = false;
         }
@@ -278,19 +278,19 @@ namespace NorneTra
                 //20150825將傳送與回報顯示分開一個log檔
                 string seq = SockClientParserFunction.getSOLNOBEXRawDataNewSeq(buffer);
                 string temp = "";
-                // Only 0x13 (time only) and 0x02 (time plus trade date) change state here. Every
-                // frame is still logged below with its sequence.
+                // Only Alive (time only) and Connected (time plus trade date) change state here.
+                // Every frame is still logged below with its sequence.
                 switch (buffer[0])
                 {
-                    case 0x13:
+                    case SockClientParserFunction.SOLNOBEXSocketHead.Alive:
                         // Payloads start after the 50-byte header and exclude the trailing byte,
                         // as on the market socket.
                         temp = System.Text.Encoding.Default.GetString(buffer, 50, buffer.Length - 50 - 1);
                         _Now = TransferString2Datetime(temp);
                         break;
-                    case 0x02:
+                    case SockClientParserFunction.SOLNOBEXSocketHead.Connected:
                         temp = System.Text.Encoding.Default.GetString(buffer, 50, buffer.Length - 50 - 1);
-                        // A 0x02 payload carries a 17-character timestamp, then an 8-character
+                        // A Connected payload carries a 17-character timestamp, then an 8-character
                         // trade date at offset 17.
                         _Now = TransferString2Datetime(temp.Substring(0,17));
                         _ReplyIntegration.Tradedate = temp.Substring(17, 8);
@@ -316,10 +316,9 @@ namespace NorneTra
                 // This accepts exactly 17 digits down to milliseconds, read as UTC. For example,
                 // 20150825093000123 is 09:30:00.123 UTC.
                 string[] format = { "yyyyMMddHHmmssfff" };
-                DateTimeStyles providerInfo = DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal;
+                DateTimeStyles styles = DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal;
                 CultureInfo info = System.Globalization.CultureInfo.InvariantCulture;
-                var fffStringList = DateTime.ParseExact(fff, format, info, providerInfo);
-                return fffStringList;
+                return DateTime.ParseExact(fff, format, info, styles);
             }
             catch(Exception ee)
             {
@@ -440,10 +439,10 @@ namespace NorneTra
             // other types are only logged.
             switch (buffer[0])
             {
-                case (byte)'Z':
+                case SockClientParserFunction.SOLNOBEXSocketHead.account:
                     buffer = com.solnobex.BI.Account.Response.parseReplyData(buffer);
                     break;
-                case (byte)'P':
+                case SockClientParserFunction.SOLNOBEXSocketHead.position:
                     buffer = com.solnobex.BI.Account.Response.parseReplyData(buffer);
                     parseAccountPositionResponse(buffer);
                     break;
@@ -518,15 +517,15 @@ namespace NorneTra
                 #endregion
                 // This initial value is overwritten for every row. Each request uses the row's own
                 // Company, not _Company.
-                string tmpProductId = _FutureId.Trim() + _Company.Trim();
+                string firm = _FutureId.Trim() + _Company.Trim();
                 for (int i = 0; i < _OrderSettingData.Rows.Count; i++)
                 {
                     DataRow dr = _OrderSettingData.Rows[i];
-                    tmpProductId = _FutureId.Trim() + dr["Company"].ToString().Trim();
+                    firm = _FutureId.Trim() + dr["Company"].ToString().Trim();
 
                     // One position request is sent for each configured customer row. With no rows,
                     // nothing is sent after the clear.
-                    byte[] sendBuf = com.solnobex.BI.Account.Request.CombinePositionRequest("I", tmpProductId, dr["CustomerId"].ToString().Trim(), dr["GroupID"].ToString().Trim(), dr["CustomerDesc"].ToString().Trim(), "3");
+                    byte[] sendBuf = com.solnobex.BI.Account.Request.CombinePositionRequest("I", firm, dr["CustomerId"].ToString().Trim(), dr["GroupID"].ToString().Trim(), dr["CustomerDesc"].ToString().Trim(), "3");
                     _AccountAPClient.Send(com.solnobex.BI.Account.AccountSockClientParserFunction.EncodeData(sendBuf));
                 }
             }
@@ -548,90 +547,89 @@ namespace NorneTra
                 // market. Any other value makes the whole record ignored.
                 if (strData.Substring(0, 1) == "2" || strData.Substring(0, 1) == "5")//2014/07/30 2 is genaral，5 is black
                 {
-                    // Drops the two type characters. Field 0 of the '@'-split list is the trade
-                    // date.
-                    string Om1 = strData.Substring(2, strData.Length - 2);
-                    string[] Fun1 = Om1.Split('@');
-                    string TradeDate = Fun1[0].TrimEnd();
-                    string FutureId = "";
-                    string SEQNO = "";
-                    string ProductId1 = "";
-                    string openP1 = "";
-                    string closeP1 = "";
-                    string highP1 = "";
-                    string lowP1 = "";
-                    string totalvol1 = "";
-                    string totalch1 = "";
-                    string MatchDetail1 = "";
-                    string OpenI1 = "";
-                    string buyP01 = "";
-                    string buyP11 = "";
-                    string buyP21 = "";
-                    string buyP31 = "";
-                    string buyP41 = "";
-                    string sellP01 = "";
-                    string sellP11 = "";
-                    string sellP21 = "";
-                    string sellP31 = "";
-                    string sellP41 = "";
-                    string diffP = "";
-                    string lastCancelDate = "";
-                    string MatchTime1 = "";
-                    string TotalMatchTime1 = "";
-                    string DiffPoint1 = "";
+                    // Drops the two type characters. Field 0 of the '@'-split list is the product
+                    // id.
+                    string[] fields = strData.Substring(2, strData.Length - 2).Split('@');
+                    string COMMODITYID = fields[0].TrimEnd();
+                    string MatchTime = "";
+                    string BP1 = "";
+                    string MatchPrice = "";
+                    string BQ1 = "";
+                    string SP4 = "";
+                    string MatchBuyCnt = "";
+                    string SP5 = "";
+                    string SQ1 = "";
+                    string MatchQuantity = "";
+                    string MatchSellCnt = "";
+                    string MatchDetail = "";
+                    string MatchTotalQty = "";
+                    string BP2 = "";
+                    string BP3 = "";
+                    string BP4 = "";
+                    string BP5 = "";
+                    string BQ3 = "";
+                    string BQ4 = "";
+                    string BQ5 = "";
+                    string SP1 = "";
+                    string SP2 = "";
+                    string SP3 = "";
+                    string BQ2 = "";
+                    string SQ2 = "";
+                    string SQ3 = "";
+                    string SQ4 = "";
+                    string SQ5 = "";
                     // The second character is the record kind. 1 and 7 are match/summary data, and
-                    // 2 and 8 are order book data. 7 and 8 route to the black-market callbacks o
-                    // and p.
+                    // 2 and 8 are order book data. 7 and 8 route to the black-market (B) callbacks.
                     if (strData.Substring(1, 1).Trim() == "1"|| strData.Substring(1, 1)=="7")//data
                     {
-                        // FutureId is taken as the first six characters of field 7. A shorter
+                        // MatchTime is taken as the first six characters of field 7. A shorter
                         // field throws and the whole record is dropped by the outer catch.
-                        FutureId = Fun1[7].Substring(0, 6);
-                        ProductId1 = Fun1[2];
-                        totalvol1 = Fun1[3];
-                        OpenI1 = Fun1[4];
-                        closeP1 = Fun1[5];
-                        totalch1 = Fun1[6];
+                        MatchTime = fields[7].Substring(0, 6);
+                        MatchPrice = fields[2];
+                        MatchQuantity = fields[3];
+                        MatchTotalQty = fields[4];
+                        MatchBuyCnt = fields[5];
+                        MatchSellCnt = fields[6];
 
-                        // Length > 9 only proves index 9 exists. If Fun1[10] is absent, the inner
+                        // Length > 9 only proves index 9 exists. If fields[10] is absent, the inner
                         // catch logs it and the summary callback below still runs.
-                        if (Fun1.Length > 9)
+                        if (fields.Length > 9)
                         {
                             try
                             {
-                                int MatchDQuelity = Int32.Parse(Fun1[9]);
-                                MatchDetail1 = Fun1[10];
-                                if (MatchDQuelity > 0)
+                                int MatchDetailCount = Int32.Parse(fields[9]);
+                                MatchDetail = fields[10];
+                                if (MatchDetailCount > 0)
                                 {
                                     // The detail is read as price:qty pairs. Tick n has its price
                                     // at tmp[2n] and its quantity at tmp[2n+1], so pair 0 is
                                     // tmp[0] and tmp[1].
-                                    string[] tmp = MatchDetail1.Split(':');
+                                    string[] tmp = MatchDetail.Split(':');
                                     // Rebuilds a running quantity for each tick in the match
-                                    // detail. The start value is Fun1[4] minus Fun1[3], less every
+                                    // detail. The start value is fields[4] minus fields[3], less every
                                     // later tick's quantity. Each later tick then adds its own
-                                    // quantity back, so the last tick ends on Fun1[4] minus
-                                    // Fun1[3]. For example, with 120 and 20 and later ticks of 3
+                                    // quantity back, so the last tick ends on fields[4] minus
+                                    // fields[3]. For example, with 120 and 20 and later ticks of 3
                                     // and 5, the ticks report 92, 95 and 100.
-                                    int totalqty = Int32.Parse(OpenI1) - Int32.Parse(totalvol1);
+                                    int totalqty = Int32.Parse(MatchTotalQty) - Int32.Parse(MatchQuantity);
                                     // Starts at 1 because the first pair is reported separately,
                                     // with the reduced starting total.
-                                    for (int i = 1; i < MatchDQuelity; i++)
+                                    for (int i = 1; i < MatchDetailCount; i++)
                                     {
                                         int tmpqty = int.Parse(tmp[i * 2 + 1]);
                                         totalqty = totalqty - tmpqty;
                                     }
-                                    if (this.f != null)
-                                        f(TradeDate, FutureId, tmp[0].Trim(), "0", "0", tmp[1].Trim(), totalqty.ToString());
+                                    if (this._marketInfoDataMatchHandler != null)
+                                        _marketInfoDataMatchHandler(COMMODITYID, MatchTime, tmp[0].Trim(), "0", "0", tmp[1].Trim(), totalqty.ToString());
 
-                                    // This must stay after the first f call, so the totals reach
+                                    // This must stay after the first call, so the totals reach
                                     // the callback in rising order.
-                                    for (int i = 1; i < MatchDQuelity; i++)
+                                    for (int i = 1; i < MatchDetailCount; i++)
                                     {
                                         int tmpqty = int.Parse(tmp[i * 2 + 1]);
                                         totalqty += tmpqty;
-                                        if (this.f != null)
-                                            f(TradeDate, FutureId, tmp[i * 2].Trim(), "0", "0", tmp[i * 2 + 1].Trim(), totalqty.ToString());
+                                        if (this._marketInfoDataMatchHandler != null)
+                                            _marketInfoDataMatchHandler(COMMODITYID, MatchTime, tmp[i * 2].Trim(), "0", "0", tmp[i * 2 + 1].Trim(), totalqty.ToString());
                                     }
                                 }
                             }
@@ -641,60 +639,60 @@ namespace NorneTra
                             }
                             
                         }
-                        // Kind 7 goes to o and kind 1 goes to f. The tick callbacks above always
-                        // use f, whichever kind it is.
+                        // Kind 7 goes to BMarketInfoDataMatch and kind 1 to MarketInfoDataMatch. The
+                        // tick callbacks above always go to MarketInfoDataMatch, whichever kind it is.
                         if (strData.Substring(1, 1) == "7")
                         {
-                            if (this.o != null)//BLACK
+                            if (this._bMarketInfoDataMatchHandler != null)//BLACK
                             {
-                                o(TradeDate, FutureId, ProductId1, closeP1, totalch1, totalvol1, OpenI1);
+                                _bMarketInfoDataMatchHandler(COMMODITYID, MatchTime, MatchPrice, MatchBuyCnt, MatchSellCnt, MatchQuantity, MatchTotalQty);
                             }
                         }
                         else
                         {
-                            if (this.f != null)//collect data to business layer
-                                f(TradeDate, FutureId, ProductId1, closeP1, totalch1, totalvol1, OpenI1);
+                            if (this._marketInfoDataMatchHandler != null)//collect data to business layer
+                                _marketInfoDataMatchHandler(COMMODITYID, MatchTime, MatchPrice, MatchBuyCnt, MatchSellCnt, MatchQuantity, MatchTotalQty);
                         }
                     }
                     else if (strData.Substring(1, 1).Trim() == "2"||strData.Substring(1, 1) =="8")//index//kind 2 is genaral market data,kind 8 is black market data
                     {
-                        // Field indices are interleaved on the wire (bid/ask levels, open/high/low
-                        // and times alternate). Keep each index exactly as it is, not in reading
-                        // order.
-                        SEQNO = Fun1[1];
-                        buyP01 = Fun1[3];
-                        buyP11 = Fun1[5];
-                        buyP21 = Fun1[7];
-                        buyP31 = Fun1[9];
+                        // Each price sits at an odd index and its quantity at the next even one:
+                        // bids in fields 1 to 10, asks in 11 to 20.
+                        BP1 = fields[1];
+                        BP2 = fields[3];
+                        BP3 = fields[5];
+                        BP4 = fields[7];
+                        BP5 = fields[9];
 
-                        ProductId1 = Fun1[2];
-                        diffP = Fun1[4];
-                        buyP41 = Fun1[6];
-                        sellP01 = Fun1[8];
-                        sellP11 = Fun1[10];
-                        sellP21 = Fun1[11];
-                        sellP31 = Fun1[13];
-                        sellP41 = Fun1[15];
-                        openP1 = Fun1[17];
-                        highP1 = Fun1[19];
-                        lowP1 = Fun1[12];
-                        lastCancelDate = Fun1[14];
-                        MatchTime1 = Fun1[16];
-                        TotalMatchTime1 = Fun1[18];
-                        DiffPoint1 = Fun1[20];
-                        // Kind 8 is the black-market book and goes to p. Kind 2 goes to g.
+                        BQ1 = fields[2];
+                        BQ2 = fields[4];
+                        BQ3 = fields[6];
+                        BQ4 = fields[8];
+                        BQ5 = fields[10];
+                        SP1 = fields[11];
+                        SP2 = fields[13];
+                        SP3 = fields[15];
+                        SP4 = fields[17];
+                        SP5 = fields[19];
+                        SQ1 = fields[12];
+                        SQ2 = fields[14];
+                        SQ3 = fields[16];
+                        SQ4 = fields[18];
+                        SQ5 = fields[20];
+                        // Kind 8 is the black-market book and goes to BMarketInfoData. Kind 2 goes to
+                        // MarketInfoData.
                         if (strData.Substring(1, 1) == "8")
                         {
-                            if(this.p!=null)
+                            if(this._bMarketInfoDataHandler!=null)
                             {
-                                p(TradeDate, SEQNO, buyP01, buyP11, buyP21, buyP31, ProductId1, diffP, buyP41, sellP01, sellP11, sellP21, sellP31, sellP41, openP1, highP1, lowP1, lastCancelDate, MatchTime1, TotalMatchTime1, DiffPoint1);
+                                _bMarketInfoDataHandler(COMMODITYID, BP1, BP2, BP3, BP4, BP5, BQ1, BQ2, BQ3, BQ4, BQ5, SP1, SP2, SP3, SP4, SP5, SQ1, SQ2, SQ3, SQ4, SQ5);
                             }
                         }
                         else
                         {
-                            if (this.g != null)
+                            if (this._marketInfoDataHandler != null)
                             {
-                                g(TradeDate, SEQNO, buyP01, buyP11, buyP21, buyP31, ProductId1, diffP, buyP41, sellP01, sellP11, sellP21, sellP31, sellP41, openP1, highP1, lowP1, lastCancelDate, MatchTime1, TotalMatchTime1, DiffPoint1);
+                                _marketInfoDataHandler(COMMODITYID, BP1, BP2, BP3, BP4, BP5, BQ1, BQ2, BQ3, BQ4, BQ5, SP1, SP2, SP3, SP4, SP5, SQ1, SQ2, SQ3, SQ4, SQ5);
                             }
                             
                         }
@@ -813,8 +811,8 @@ namespace NorneTra
                         dr.EndEdit();
                         // The callback reads the values back from the row after EndEdit, so it
                         // reports what is stored, including the derived status text.
-                        if (this.k != null)
-                            k(SUBACT, dr["orderNo"].ToString(), dr["orderTime"].ToString(), BS, ProductId.Trim(),
+                        if (this._orderReplyDataHandler != null)
+                            _orderReplyDataHandler(SUBACT, dr["orderNo"].ToString(), dr["orderTime"].ToString(), BS, ProductId.Trim(),
                                 dr["matchQty"].ToString(), dr["NoMatchQty"].ToString(),
                                 dr["DelQty"].ToString(), dr["orderStatus"].ToString(), dr["Statuscode"].ToString(), dr["netWorkId"].ToString(),
                                 dr["orderPrice"].ToString(), dr["orderQty"].ToString(), dr["OpenOffSetFlag"].ToString(),
@@ -864,8 +862,8 @@ namespace NorneTra
                         AddOrderNoData(FCMNO + OrderNo, drAdd);
                         
 
-                        if (this.k != null)
-                            k(SUBACT, drAdd["orderNo"].ToString(), drAdd["orderTime"].ToString(), BS, ProductId.Trim(),
+                        if (this._orderReplyDataHandler != null)
+                            _orderReplyDataHandler(SUBACT, drAdd["orderNo"].ToString(), drAdd["orderTime"].ToString(), BS, ProductId.Trim(),
                                 drAdd["matchQty"].ToString(), drAdd["NoMatchQty"].ToString(),
                                 drAdd["DelQty"].ToString(), drAdd["orderStatus"].ToString(), drAdd["Statuscode"].ToString(), drAdd["netWorkId"].ToString(),
                                 drAdd["orderPrice"].ToString(), drAdd["orderQty"].ToString(), drAdd["OpenOffSetFlag"].ToString(),

@@ -355,29 +355,29 @@ namespace NorneTra
         #region 事件通知 定義
         //宣告
         //通知error事件
-        private errorEventHandler b;
+        private errorEventHandler _errorHandler;
         //通知狀態變化事件
-        private loginStatusEventHandler c;
+        private loginStatusEventHandler _loginStatusHandler;
         //通知行情成交及五檔事件
-        private MarketInfoDataMatchEventHandler f;
+        private MarketInfoDataMatchEventHandler _marketInfoDataMatchHandler;
         //通知行情委買或委賣事件
-        private MarketInfoDataEventHandler g;
+        private MarketInfoDataEventHandler _marketInfoDataHandler;
         //通知期貨商品檔解碼事件
-        private futureDataEventHandler h;
+        private futureDataEventHandler _futureDataHandler;
         //通知選擇權商品檔解碼事件
-        private optionDataEventHandler j;
+        private optionDataEventHandler _optionDataHandler;
         //通知委託回報解碼事件
-        private orderReplyDataEventHandler k;
+        private orderReplyDataEventHandler _orderReplyDataHandler;
         //通知成交回報解碼事件
-        private matchReplyDataEventHandler l;
+        private matchReplyDataEventHandler _matchReplyDataHandler;
         //通知已委託，為受理或不受理事件
-        private orderReplyDataEventHandler m;
+        private orderReplyDataEventHandler _queryHOrderReplyHandler;
         //通知成交回報解碼事件(專屬供給暫存回報運用)
-        private matchReplyDataEventHandler n;
+        private matchReplyDataEventHandler _queryHMatchReplyHandler;
         //!通知B五檔行情成交
-        BMarketInfoDataMatchEventHandler o;
+        BMarketInfoDataMatchEventHandler _bMarketInfoDataMatchHandler;
         //!通知B五檔行情買價、賣價
-        BMarketInfoDataEventHandler p;
+        BMarketInfoDataEventHandler _bMarketInfoDataHandler;
         //Dll
         [DllImport("c:\\VendorSystem\\Broker\\API(Legal)\\BrokerCGCAPIDll.dll", CharSet = CharSet.Ansi)]
         public static extern void QUERYCATYPE(string ID, string Page, out string Result);

@@ -232,8 +232,7 @@ namespace  ObdeFen
                 System.Globalization.DateTimeStyles styles = System.Globalization.DateTimeStyles.AdjustToUniversal|System.Globalization.DateTimeStyles.AssumeUniversal ;
                 
                 System.Globalization.CultureInfo invariantCulture = System.Globalization.CultureInfo.InvariantCulture;
-                DateTime dtResult =   System.DateTime.ParseExact(fff, formats, invariantCulture, styles); 
-                return dtResult;
+                return System.DateTime.ParseExact(fff, formats, invariantCulture, styles);
             }
             catch (Exception ex)
             {
@@ -389,7 +388,7 @@ namespace  ObdeFen
                 }
 
 
-                string fromAccount = _FutureId.Trim() + _Company.Trim();
+                string firm = _FutureId.Trim() + _Company.Trim();
                 string tmpStr = _WebCode.PadLeft(3, ' ');
 
 
@@ -401,9 +400,9 @@ namespace  ObdeFen
 
 
 
-                    fromAccount = _FutureId.Trim() + dr["Company"].ToString().Trim();
+                    firm = _FutureId.Trim() + dr["Company"].ToString().Trim();
 
-                    byte[] reBuffer = Account.Request.CombinePositionRequest("I", fromAccount, dr["CustomerId"].ToString().Trim(), "", "", "3");
+                    byte[] reBuffer = Account.Request.CombinePositionRequest("I", firm, dr["CustomerId"].ToString().Trim(), "", "", "3");
 
                     _AccountAPClient.Send(Account.AccountSockClientParserFunction.EncodeData(reBuffer));
 

@@ -184,55 +184,55 @@ namespace NorneTra.SOLNOBEXTrans {
             return false;
         }
         
-        private WS_GetSerialZipOrderReplyDataCompletedEventHandler ao;
+        private WS_GetSerialZipOrderReplyDataCompletedEventHandler WS_GetSerialZipOrderReplyDataCompletedHandler;
         
-        private WS_getOrderReplyDataCompletedEventHandler ap;
+        private WS_getOrderReplyDataCompletedEventHandler WS_getOrderReplyDataCompletedHandler;
         
-        private WS_GetSerialZipMatchReplyDataCompletedEventHandler aq;
+        private WS_GetSerialZipMatchReplyDataCompletedEventHandler WS_GetSerialZipMatchReplyDataCompletedHandler;
         
-        private WS_getMatchReplyDataCompletedEventHandler ar;
+        private WS_getMatchReplyDataCompletedEventHandler WS_getMatchReplyDataCompletedHandler;
         
-        private WS_GetSerialZipMatchDetailReplyDataCompletedEventHandler at;
+        private WS_GetSerialZipMatchDetailReplyDataCompletedEventHandler WS_GetSerialZipMatchDetailReplyDataCompletedHandler;
         
-        private WS_getMatchDetailReplyDataCompletedEventHandler au;
+        private WS_getMatchDetailReplyDataCompletedEventHandler WS_getMatchDetailReplyDataCompletedHandler;
         
-        private WS_getCollection_ConfigsCompletedEventHandler av;
+        private WS_getCollection_ConfigsCompletedEventHandler WS_getCollection_ConfigsCompletedHandler;
         
-        private WS_deleteCollectionSetCompletedEventHandler aw;
+        private WS_deleteCollectionSetCompletedEventHandler WS_deleteCollectionSetCompletedHandler;
         
-        private WS_setCollectionSetCompletedEventHandler ax;
+        private WS_setCollectionSetCompletedEventHandler WS_setCollectionSetCompletedHandler;
         
-        private WS_ClosePriceCompletedEventHandler ay;
+        private WS_ClosePriceCompletedEventHandler WS_ClosePriceCompletedHandler;
         
-        private WS_MatchPriceCompletedEventHandler az;
+        private WS_MatchPriceCompletedEventHandler WS_MatchPriceCompletedHandler;
         
-        private WS_setInfoTradeSetCompletedEventHandler ba;
+        private WS_setInfoTradeSetCompletedEventHandler WS_setInfoTradeSetCompletedHandler;
         
-        private WS_getInfoTradeSetCompletedEventHandler bb;
+        private WS_getInfoTradeSetCompletedEventHandler WS_getInfoTradeSetCompletedHandler;
         
-        private WS_getPositionCompletedEventHandler bc;
+        private WS_getPositionCompletedEventHandler WS_getPositionCompletedHandler;
         
-        private WS_getPositionDetailCompletedEventHandler bd;
+        private WS_getPositionDetailCompletedEventHandler WS_getPositionDetailCompletedHandler;
         
-        private WS_GetSerialZipSOLNOBEXPositionCompletedEventHandler be;
+        private WS_GetSerialZipSOLNOBEXPositionCompletedEventHandler WS_GetSerialZipSOLNOBEXPositionCompletedHandler;
         
-        private WS_getSOLNOBEXPositionCompletedEventHandler bf;
+        private WS_getSOLNOBEXPositionCompletedEventHandler WS_getSOLNOBEXPositionCompletedHandler;
         
-        private WS_GetSerialZipSOLNOBEXPositionDetailCompletedEventHandler bg;
+        private WS_GetSerialZipSOLNOBEXPositionDetailCompletedEventHandler WS_GetSerialZipSOLNOBEXPositionDetailCompletedHandler;
         
-        private WS_getSOLNOBEXPositionDetailCompletedEventHandler bh;
+        private WS_getSOLNOBEXPositionDetailCompletedEventHandler WS_getSOLNOBEXPositionDetailCompletedHandler;
         
-        private WS_getEXECACCCompletedEventHandler bi;
+        private WS_getEXECACCCompletedEventHandler WS_getEXECACCCompletedHandler;
         
-        private WS_getChoseInfoDataCompletedEventHandler bj;
+        private WS_getChoseInfoDataCompletedEventHandler WS_getChoseInfoDataCompletedHandler;
         
-        private WS_getProductSetCompletedEventHandler bk;
+        private WS_getProductSetCompletedEventHandler WS_getProductSetCompletedHandler;
         
-        private WS_setProductSetCompletedEventHandler bl;
+        private WS_setProductSetCompletedEventHandler WS_setProductSetCompletedHandler;
         
-        private WS_getWebservicesCompletedEventHandler bm;
+        private WS_getWebservicesCompletedEventHandler WS_getWebservicesCompletedHandler;
         
-        private WS_getPeriodCompletedEventHandler bn;
+        private WS_getPeriodCompletedEventHandler WS_getPeriodCompletedHandler;
     }
     
     /// <remarks/>
