@@ -305,8 +305,6 @@ namespace NorneTra
         {
             DataSet ds = null;
             DataColumn[] PrimaryKeyColumns;
-            DataRow drow;
-            Exception ex;
 
             try
             {
@@ -328,9 +326,8 @@ namespace NorneTra
                         _OrderSettingKeyData[d["customerdesc"].ToString().Trim()] = d;
                     }
                 }
-                catch (Exception kex)
+                catch (Exception ex)
                 {
-                    ex = kex;
                     errorMessage("InitializeUserOrderSet() -keydata:" + ex.Message);
                 }
 
@@ -350,9 +347,8 @@ namespace NorneTra
 
 
             }
-            catch (Exception aex)
+            catch (Exception ex)
             {
-                ex = aex;
                 errorMessage("InitializeUserOrderSet():" + ex.Message);
             }
         }
@@ -419,8 +415,6 @@ namespace NorneTra
             byte[] temdata;
             DataSet tds;
             DataColumn[] PrimaryKeyColumns;
-            DataRow drow;
-            Exception ex;
             try
             {
                 temdata = _WSDataSet.WS_GetSerialZipINI();
@@ -448,11 +442,10 @@ namespace NorneTra
                         _FutureKeyData[d["Class_Name"].ToString().Trim()] = d["Class_Name"].ToString().Trim();
                     }
                 }
-                catch (Exception kex)
+                catch (Exception)
                 {
                     // An error while indexing futures is caught and not reported, and the index
                     // keeps whatever was added before it.
-                    ex = kex;
                 }
                 #endregion
 
@@ -470,10 +463,9 @@ namespace NorneTra
                         _OptionKeyData[d["Class_Name"].ToString().Trim()] = d["Class_Name"].ToString().Trim();
                     }
                 }
-                catch (Exception kex)
+                catch (Exception)
                 {
                     // An error while indexing options is also caught and not reported.
-                    ex = kex;
                 }
                 #endregion
 
@@ -510,9 +502,8 @@ namespace NorneTra
                 _FlowGroupData = new Dictionary<string, string>();
                 INIDATA();
             }
-            catch (Exception exa)
+            catch (Exception ex)
             {
-                ex = exa;
                 errorMessage("InitializeINIData():" + ex.Message);
             }
         }
@@ -837,7 +828,6 @@ namespace NorneTra
             DataSet dsResult;
             DataRow dr;
             Int32 i;
-            DataTable dtbl;
 
             try
             {
@@ -856,10 +846,9 @@ namespace NorneTra
                     if (dsResult.Tables[0].Rows.Count > 0)
                     {
 
-                        // The lock is taken on the _OrderReply table object, the same object
-                        // assigned to dtbl; other threads must lock the same table for this to
-                        // exclude them.
-                        lock (dtbl = _OrderReply)
+                        // The lock is taken on the _OrderReply table object; other threads must
+                        // lock the same table for this to exclude them.
+                        lock (_OrderReply)
                         {
                             foreach (DataRow tdr in dsResult.Tables[0].Rows)
                             {
@@ -910,7 +899,6 @@ namespace NorneTra
             DataSet dsResult;
             DataRow dr;
             Int32 i;
-            DataTable dtbl;
 
             try
             {
@@ -927,7 +915,7 @@ namespace NorneTra
                     if (dsResult.Tables[0].Rows.Count > 0)
                     {
                         // Uses the same table-object lock as the order reply load.
-                        lock (dtbl = _MatchReply)
+                        lock (_MatchReply)
                         {
                             foreach (DataRow tdr in dsResult.Tables[0].Rows)
                             {

@@ -457,7 +457,7 @@ namespace NorneTra {
                 earg.SUBACT = e.ReplyObject.ReplyDr["SUBACT"].ToString();               //分帳
                 earg.BS = e.ReplyObject.ReplyDr["BS"].ToString();                       //買賣別
                 earg.PRODUCTID = e.ReplyObject.ReplyDr["PRODUCTID"].ToString().Trim();           //商品代號
-                earg.ORDERPRICE = decimal.Parse(((decimal)e.ReplyObject.ReplyDr["ORDERPRICE"]).ToString());     //委託價格
+                earg.ORDERPRICE = (decimal)e.ReplyObject.ReplyDr["ORDERPRICE"];     //委託價格
                 earg.ORDERQTY = int.Parse(e.ReplyObject.ReplyDr["ORDERQTY"].ToString());               //委託量
                 earg.MATCHQTY = int.Parse(e.ReplyObject.ReplyDr["MATCHQTY"].ToString());               //成交量
                 earg.NOMATCHQTY = int.Parse(e.ReplyObject.ReplyDr["NOMATCHQTY"].ToString());           //剩餘量
@@ -496,7 +496,7 @@ namespace NorneTra {
                 // The product, the quantities, SEQ, WEBCODE and ORDERKIND for a fill come from the
                 // order reply row, not the match row.
                 earg.PRODUCTID = e.ReplyObject.ReplyDr["PRODUCTID"].ToString().Trim();       //=>PRODUCTID
-                earg.MATCHPRICE = decimal.Parse(((decimal)e.ReplyObject.ReplyMatchDr["MATCHPRICE"]).ToString());     //=>MATCHPRICE
+                earg.MATCHPRICE = (decimal)e.ReplyObject.ReplyMatchDr["MATCHPRICE"];     //=>MATCHPRICE
                 earg.MATCHQTY = int.Parse(e.ReplyObject.ReplyMatchDr["MATCHQTY"].ToString());               //=>MATCHQTY
                 earg.NETWORKID = e.ReplyObject.ReplyMatchDr["NETWORKID"].ToString();             //=>NETWORKID
                 earg.PRODUCTKIND = e.ReplyObject.ReplyMatchDr["PRODUCTKIND"].ToString();         //=>PRODUCTKIND
@@ -508,9 +508,9 @@ namespace NorneTra {
                 // The legs of a spread fill are filled in only when the first-leg price is
                 // present. Otherwise they keep their default values.
                 if (e.ReplyObject.ReplyMatchDr["MATCHPRICE1"].ToString() != "") {
-                    earg.MATCHPRICE1 = decimal.Parse(((decimal)e.ReplyObject.ReplyMatchDr["MATCHPRICE1"]).ToString());         //交叉成交成交價1
+                    earg.MATCHPRICE1 = (decimal)e.ReplyObject.ReplyMatchDr["MATCHPRICE1"];         //交叉成交成交價1
                     earg.MATCHQTY1 = int.Parse(e.ReplyObject.ReplyMatchDr["MATCHQTY1"].ToString());           //交叉成交成交量1
-                    earg.MATCHPRICE2 = decimal.Parse(((decimal)e.ReplyObject.ReplyMatchDr["MATCHPRICE2"]).ToString());         //交叉成交成交價2
+                    earg.MATCHPRICE2 = (decimal)e.ReplyObject.ReplyMatchDr["MATCHPRICE2"];         //交叉成交成交價2
                     earg.MATCHQTY2 = int.Parse(e.ReplyObject.ReplyMatchDr["MATCHQTY2"].ToString());           //交叉成交成交量2
                 }
                 earg.BS2 = e.ReplyObject.ReplyMatchDr["BS2"].ToString();                     //交叉成交

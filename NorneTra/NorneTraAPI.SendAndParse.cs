@@ -105,7 +105,7 @@ namespace NorneTra
                 }
                 displayMatchToPosition(dr);
                 #region call Event
-                if (_matchReplyDataHandler != null) _matchReplyDataHandler(SUBACT, orderNo, matchTime, BS, productId, string.Format("{0:#0.####}", MatchPrice).ToString(), MatchQty.ToString(), netWorkId, productKind, matchseq, dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
+                if (_matchReplyDataHandler != null) _matchReplyDataHandler(SUBACT, orderNo, matchTime, BS, productId, string.Format("{0:#0.####}", MatchPrice), MatchQty.ToString(), netWorkId, productKind, matchseq, dr["multipleName"].ToString(), dr["tradedate"].ToString(), dr["ORDERKIND"].ToString());
                 #endregion
                 #endregion
             }
@@ -464,11 +464,11 @@ namespace NorneTra
             try
             {
                 MemoryStream ms = new MemoryStream();
-                // Read and write?the decompressed data.
+                // Read and write the decompressed data.
 
 
                 ms.Write(data, 0, data.Length);
-                //Reset?the memory stream position?to begin decompression.
+                //Reset the memory stream position to begin decompression.
                 ms.Position = 0;
 
                 // Use the newly created memory stream for the compressed data.
@@ -494,9 +494,7 @@ namespace NorneTra
 
                 MemoryStream aa = new MemoryStream(buff2);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                object infos = bf.Deserialize(aa);
-                DataSet reData = ((DataSet)infos);
-                return reData;
+                return (DataSet)bf.Deserialize(aa);
 
             }
             catch (SystemException ex)
@@ -860,7 +858,7 @@ namespace NorneTra
                 decimal p = decimal.Parse(ORDQTY);
                 if (p <= 0)
                 {
-                    errorMessage("ORDQTY:" + ORDQTY.ToString() + "-必需大於零!");
+                    errorMessage("ORDQTY:" + ORDQTY + "-必需大於零!");
                     return false;
                 }
             }

@@ -777,7 +777,7 @@ namespace NorneTra
         /// <returns></returns>
         public decimal getCntsize(string item)
         {
-            decimal tmpVal = new decimal(0);
+            decimal tmpVal = 0;
             _Cntsize.TryGetValue(item, out tmpVal);
             return tmpVal;
         }
@@ -864,23 +864,18 @@ namespace NorneTra
                 errorMessage("超過委託次數!");
                 return;
             }
-            string _OpenOffSetFlagkk = " ";
+            string orderOpenOffSetFlag = " ";
             _LM.WriteLog("order", "E" + ACTNO + ProductId + BS + price + ORDQTY + effType + OpenOffSetFlag);
             decimal mPrice = decimal.Parse(price);
-            if (OpenOffSetFlag.Trim() != "2") _OpenOffSetFlagkk = (OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim());
-            else _OpenOffSetFlagkk = OpenOffSetFlag;
-            string Company = _Company,
-                _ProductId = ProductId;
-            int ORDQTYkk = int.Parse(ORDQTY.PadLeft(4, '0'));
-            string OrderType = "";
-            OrderType = effType;
-            string TimeInForce = "";
+            if (OpenOffSetFlag.Trim() != "2") orderOpenOffSetFlag = (OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim());
+            else orderOpenOffSetFlag = OpenOffSetFlag;
+            int orderQty = int.Parse(ORDQTY.PadLeft(4, '0'));
+            string orderCondition = effType;
             if (ML == "M")
             {
-                OrderType = "I";
-                mPrice = new decimal(0);
+                orderCondition = "I";
+                mPrice = 0;
             }
-            TimeInForce = ML;
             string tempProductKind = checkProduct(ProductId, "1");
             if (price.Trim() == "0" && tempProductKind == "2")
             {
@@ -914,7 +909,7 @@ namespace NorneTra
                         break;
                 }
                 string Acceptkind = _FutureId + GetCompany(ACTNO);
-                sendOrder("", "", tempProductKind, "0", Acceptkind, "", strid, subact, _ProductId, BS, TimeInForce, mPrice, ORDQTYkk, OrderType, _OpenOffSetFlagkk, "", "", multipleKind, GetID(ACTNO));
+                sendOrder("", "", tempProductKind, "0", Acceptkind, "", strid, subact, ProductId, BS, ML, mPrice, orderQty, orderCondition, orderOpenOffSetFlag, "", "", multipleKind, GetID(ACTNO));
             }
         }
 
@@ -946,10 +941,10 @@ namespace NorneTra
                 errorMessage("超過委託次數!");
                 return;
             }
-            string _OpenOffSetFlagkk = " ";
+            string orderOpenOffSetFlag = " ";
             _LM.WriteLog("order", "E" + ACTNO + ProductId + BS + price + ORDQTY + effType + OpenOffSetFlag);
-            if (OpenOffSetFlag.Trim() != "2") _OpenOffSetFlagkk = (OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim());
-            else _OpenOffSetFlagkk = OpenOffSetFlag;
+            if (OpenOffSetFlag.Trim() != "2") orderOpenOffSetFlag = (OpenOffSetFlag.Trim() == "" ? " " : OpenOffSetFlag.Trim());
+            else orderOpenOffSetFlag = OpenOffSetFlag;
             decimal mPrice = decimal.Parse(price);
 
             //得到客戶ID
@@ -961,14 +956,11 @@ namespace NorneTra
                 strid = tmpDr["customerid"].ToString().Trim();
             }
 
-            string subact = ACTNO,
-                _ProductId = ProductId;
-            int ORDQTYkk = int.Parse(ORDQTY.PadLeft(4, '0'));
-            string OrderType = "";
-            OrderType = effType;
-            string TimeInForce = "";
-            if (mPrice == new decimal(0)) TimeInForce = "M";
-            else TimeInForce = "L";
+            string subact = ACTNO;
+            int orderQty = int.Parse(ORDQTY.PadLeft(4, '0'));
+            string orderType;
+            if (mPrice == 0) orderType = "M";
+            else orderType = "L";
             string tempProductKind = getProductKind(ProductId);
             if (price.Trim() == "0" && tempProductKind == "2")
             {
@@ -978,7 +970,7 @@ namespace NorneTra
             else
             {
                 string Acceptkind = _FutureId + GetCompany(ACTNO);
-                sendOrder("", "", tempProductKind, "0", Acceptkind, "", strid, subact, _ProductId, BS, TimeInForce, mPrice, ORDQTYkk, OrderType, _OpenOffSetFlagkk, "", "", tempProductKind == "4" ? "/" : "0", GetID(ACTNO));
+                sendOrder("", "", tempProductKind, "0", Acceptkind, "", strid, subact, ProductId, BS, orderType, mPrice, orderQty, effType, orderOpenOffSetFlag, "", "", tempProductKind == "4" ? "/" : "0", GetID(ACTNO));
             }
         }
         #endregion
