@@ -1,5 +1,5 @@
 // Part of the broker stand-in (Broker.cs): the trade server. It speaks the frames whose
-// layouts stand at the top of 006_comsolnobexBI/src/ReplyIntegration.cs: Connecting is answered
+// layouts stand at the top of com/solnobex/BI/ReplyIntegration.cs: Connecting is answered
 // with Connected (time and trade date), then Alive every few seconds; each order frame gets a
 // reply, sent to every client whose customer keys hold the order's account. A new limit order
 // rests (0000); a new order at price 0 for a product of the data file fills at once at its

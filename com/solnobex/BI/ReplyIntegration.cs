@@ -262,7 +262,7 @@ namespace com.solnobex.BI
         {
             try
             {
-                string newSeq = Encoding.ASCII.GetString(buffer, 18, 8);
+                string newSeq = SockClientParserFunction.getSOLNOBEXRawDataNewSeq(buffer);
                 switch (buffer[0])
                 {
                     case AccountSockClientParserFunction.SOLNOBEXSocketHead.Connected:
